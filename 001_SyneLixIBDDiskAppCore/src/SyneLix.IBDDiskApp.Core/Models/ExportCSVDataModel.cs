@@ -1,0 +1,15 @@
+using SyneLix.IBDDiskApp.Contracts.LocalDatabase.Entity;
+using System.Collections.Generic;
+
+namespace SyneLix.IBDDiskApp.Core.Models
+{
+    public class ExportCSVDataModel
+    {
+        public string PatientId { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string DOB { get; set; }
+
+        public List<IAssessment> Assessments { get; set; }
+    }
+}

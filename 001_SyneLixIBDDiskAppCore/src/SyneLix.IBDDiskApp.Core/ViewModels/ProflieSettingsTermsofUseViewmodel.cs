@@ -1,0 +1,8 @@
+using MvvmCross.Core.ViewModels;
+
+namespace SyneLix.IBDDiskApp.Core.ViewModels
+{
+    public class ProflieSettingsTermsofUseViewmodel : MvxViewModel
+    {
+    }
+}

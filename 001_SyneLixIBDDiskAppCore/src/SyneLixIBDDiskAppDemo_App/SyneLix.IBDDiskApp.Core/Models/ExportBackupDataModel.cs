@@ -1,0 +1,25 @@
+using SyneLix.IBDDiskApp.Core.Models;
+using System;
+using System.Collections.Generic;
+
+namespace SyneLix.IBDDiskApp.Core
+{
+    public class ExportBackupDataModel
+    {
+        public string UserId { get; set; }
+        public string PIN { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string EmailAddress { get; set; }
+        public string UserType { get; set; }
+        public string DOB { get; set; }
+        public DateTimeOffset? NextAssessmentDate { get; set; }
+
+        public int RepeatValue { get; set; }
+        public int SnoozeValue { get; set; }
+        public string NotificationMessage { get; set; }
+
+        public DateTimeOffset? SnoozeDateTime { get; set; }
+		public List<ExportPatientInfoDataModel> ExportInfo { get; set; }
+    }
+}

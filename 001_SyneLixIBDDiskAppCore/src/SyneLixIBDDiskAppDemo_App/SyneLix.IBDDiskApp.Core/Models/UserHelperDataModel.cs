@@ -1,0 +1,8 @@
+namespace SyneLix.IBDDiskApp.Core
+{
+    public class UserHelperDataModel
+    {
+        public string HelperMessage { get; set;}
+        public string ImageName { get; set; }
+    }
+}

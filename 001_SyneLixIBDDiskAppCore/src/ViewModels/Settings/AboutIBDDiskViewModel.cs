@@ -1,0 +1,12 @@
+using SyneLix.IBDDiskApp.Core.Classes;
+using MvvmCross.Core.ViewModels;
+
+namespace SyneLix.IBDDiskApp.Core.ViewModels.Settings
+{
+    public class AboutIBDDiskViewModel : MvxViewModel
+    {
+        public AboutIBDDiskViewModel()
+        {
+        }
+    }
+}

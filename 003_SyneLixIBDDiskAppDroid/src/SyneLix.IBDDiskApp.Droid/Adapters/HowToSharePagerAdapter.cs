@@ -1,0 +1,35 @@
+using System;
+using Android.Content;
+using Android.Preferences;
+using Android.Support.V4.App;
+
+namespace SyneLix.IBDDiskApp.Droid.Adapters
+{
+    [Android.Runtime.Preserve(AllMembers = true)]
+    public class HowToSharePagerAdapter : FragmentPagerAdapter
+    {
+        public int[] mContent;
+        Android.Content.Context mContext;
+        public HowToSharePagerAdapter(FragmentManager fm, int[] content, Context context) : base(fm)
+        {
+            mContent = content;
+            mContext = context;
+        }
+
+        public override int Count
+        {
+            get
+            {
+                return mContent.Length;
+            }
+        }
+
+        public override Fragment GetItem(int position)
+        {
+            var pref = PreferenceManager.GetDefaultSharedPreferences(mContext);
+            string preferredLanguage = pref.GetString("language", "");
+            if (preferredLanguage.Equals("ar") || preferredLanguage.Equals("he")) { return Fragments.HowToUseInfoFragment.NewInstance(mContent[mContent.Length - 1 - position]); }
+            return Fragments.HowToUseInfoFragment.NewInstance(mContent[position]);
+        }
+    }
+}
