@@ -1,6 +1,5 @@
 using SyneLix.IBDDiskApp.Contracts.LocalDatabase;
 using SyneLix.IBDDiskApp.Contracts.LocalDatabase.Entity;
-using SyneLix.IBDDiskApp.Contracts.Network;
 using SyneLix.IBDDiskApp.Core.Classes;
 using MvvmCross.Core.ViewModels;
 

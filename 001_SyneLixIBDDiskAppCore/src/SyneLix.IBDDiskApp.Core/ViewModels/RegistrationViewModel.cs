@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using SyneLix.IBDDiskApp.Contracts.LocalDatabase;
 using SyneLix.IBDDiskApp.Contracts.LocalDatabase.Entity;
 using SyneLix.IBDDiskApp.Contracts.Native;
-using SyneLix.IBDDiskApp.Contracts.Network;
 using SyneLix.IBDDiskApp.Core.Models;
 using FluentValidation.Results;
 using MvvmCross.Core.ViewModels;

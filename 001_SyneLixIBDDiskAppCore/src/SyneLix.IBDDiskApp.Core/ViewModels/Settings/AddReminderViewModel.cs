@@ -1,5 +1,6 @@
 using SyneLix.IBDDiskApp.Contracts.LocalDatabase;
 using SyneLix.IBDDiskApp.Contracts.Native;
+using SyneLix.IBDDiskApp.Contracts.LocalDatabase.Entity;
 using MvvmCross.Core.ViewModels;
 using System;
 using System.Threading.Tasks;

@@ -1,0 +1,7 @@
+namespace SyneLix.IBDDiskApp.Contracts.Native
+{
+    public interface ISecurity
+    {
+        byte[] GetDatabaseKey();
+    }
+}
