@@ -71,9 +71,10 @@ namespace Realms
             return Get(propertyName) is DateTimeOffset value ? value : default(DateTimeOffset);
         }
 
+        // Realm keeps dates in UTC and gives them back with a zero offset.
         protected void SetDateTimeOffsetValue(string propertyName, DateTimeOffset value)
         {
-            Set(propertyName, value);
+            Set(propertyName, value.ToUniversalTime());
         }
 
         protected DateTimeOffset? GetNullableDateTimeOffsetValue(string propertyName)
@@ -83,7 +84,7 @@ namespace Realms
 
         protected void SetNullableDateTimeOffsetValue(string propertyName, DateTimeOffset? value)
         {
-            Set(propertyName, value);
+            Set(propertyName, value?.ToUniversalTime());
         }
 
         /// <summary>Integers are stored as long (Realm returns a RealmInteger; the callers cast it to int).</summary>
