@@ -1,4 +1,3 @@
-using PCLCrypto;
 using System;
 using System.Text;
 using Android.Content;
@@ -24,20 +23,11 @@ using SyneLix.IBDDiskApp.Droid.Activities;
 using SyneLix.IBDDiskApp.Droid.Constants;
 using SyneLix.IBDDiskApp.Droid.CustomFonts;
 using SyneLix.IBDDiskApp.Droid.Fragments.Base;
-using SyneLix.IBDDiskApp.Droid.Resources.Utility;
-using SyneLix.IBDDiskApp.Droid.Interfaces;
-using SyneLix.IBDDiskApp.Data.Realm.Database.Entity;
-using SyneLix.IBDDiskApp.Data.Realm.Database;
-using SyneLix.IBDDiskApp.Contracts.Global;
 using MvvmCross.Core;
-using SyneLix.IBDDiskApp.Core.Classes.Model;
 using Android.Support.V4.Content;
 using Android.Support.Design.Widget;
 using Android.Support.V7.Widget;
 using Android.Support.V7.Widget.Helper;
-using Xamarin.RecyclerView.SwipeMenu;
-using Xamarin.Auth;
-using SyneLix.IBDDiskApp.Contracts.LocalDatabase.RemoteEntity;
 using SyneLix.IBDDiskApp.Droid.Helpers;
 
 namespace SyneLix.IBDDiskApp.Droid.Fragments

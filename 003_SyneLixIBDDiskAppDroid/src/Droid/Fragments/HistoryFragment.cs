@@ -12,7 +12,6 @@ using Android.Runtime;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using SyneLix.IBDDiskApp.Contracts.AssesmentModels;
 using SyneLix.IBDDiskApp.Core;
 using SyneLix.IBDDiskApp.Core.Classes;
 using SyneLix.IBDDiskApp.Core.ViewModels;
@@ -25,12 +24,11 @@ using SyneLix.IBDDiskApp.Contracts.LocalDatabase.Entity;
 using MvvmCross.Droid.Support.V4;
 using MvvmCross.Platform;
 using Newtonsoft.Json;
-using CustomAlertDialog;
 
 namespace SyneLix.IBDDiskApp.Droid.Fragments
 {
     [Preserve(AllMembers = true)]
-    public class HistoryFragment : MvxFragment<HistoryViewModel>, View.IOnClickListener, IChartListener, IRecyclerCallBack,ICustomAlertDialog
+    public class HistoryFragment : MvxFragment<HistoryViewModel>, View.IOnClickListener, IChartListener, IRecyclerCallBack,CustomAlertDialog.ICustomAlertDialog
     {
         private View view;
         private Chart mChart;
@@ -701,7 +699,7 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
 
         private void ShowDeleteConfirmationAlert()
         {
-            CustomAlertDialog.CustomAlertDialog mNoInternetAlert = CustomAlertDialog.CustomAlertDialog.NewInstance(false, null, Resources.GetString(Resource.String.assessment_delete_message), Resources.GetString(Resource.String.assessment_delete_title), Resources.GetString(Resource.String.assessment_delete_button),false);
+            CustomAlertDialog mNoInternetAlert = CustomAlertDialog.NewInstance(false, null, Resources.GetString(Resource.String.assessment_delete_message), Resources.GetString(Resource.String.assessment_delete_title), Resources.GetString(Resource.String.assessment_delete_button),false);
             mNoInternetAlert.SetListner(this);
             mNoInternetAlert.Show(FragmentManager.BeginTransaction(), "dialog");
         }

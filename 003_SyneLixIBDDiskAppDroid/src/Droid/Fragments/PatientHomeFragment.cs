@@ -11,21 +11,17 @@ using System.Threading.Tasks;
 using SyneLix.IBDDiskApp.Droid.Activities;
 using Android.Content;
 using Android.Preferences;
-using CustomAlertDialog;
 using SyneLix.IBDDiskApp.Core.Classes;
 using Environment = Android.OS.Environment;
 using MvvmCross.Platform.Droid.Platform;
 using Android.Support.V4.Content;
-using SyneLix.IBDDiskApp.Core.Contracts.Services;
 using SyneLix.IBDDiskApp.Data.Realm.Entities;
 using Android.Runtime;
-using SyneLix.IBDDiskApp.Core.Helpers;
-using SyneLix.IBDDiskApp.Droid.Utility;
 
 namespace SyneLix.IBDDiskApp.Droid.Fragments
 {
     [Android.Runtime.Preserve(AllMembers = true)]
-    public class PatientHomeFragment : BaseFragment<PatientHomeViewModel>, View.IOnClickListener, ICustomAlertDialog
+    public class PatientHomeFragment : BaseFragment<PatientHomeViewModel>, View.IOnClickListener, CustomAlertDialog.ICustomAlertDialog
     {
         public static readonly int RC_START_TASK = 11111;
 
@@ -180,14 +176,14 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
         void showCustomAlert()
         {
             
-            var alertDialog = CustomAlertDialog.CustomAlertDialog.NewInstance(false, null, this.Resources.GetString(Resource.String.load_profile_alert), null, this.Resources.GetString(Resource.String.ok), true);
+            var alertDialog = CustomAlertDialog.NewInstance(false, null, this.Resources.GetString(Resource.String.load_profile_alert), null, this.Resources.GetString(Resource.String.ok), true);
             alertDialog.SetListner(this);
             alertDialog.Show(FragmentManager.BeginTransaction(), "dialog");
         }
 
         void showwelcomeAlert()
         {
-            var alertDialog = CustomAlertDialog.CustomAlertDialog.NewInstance(true, this.Resources.GetString(Resource.String.welcome_alert_title), this.Resources.GetString(Resource.String.load_profile_alert), null, this.Resources.GetString(Resource.String.ok), true);
+            var alertDialog = CustomAlertDialog.NewInstance(true, this.Resources.GetString(Resource.String.welcome_alert_title), this.Resources.GetString(Resource.String.load_profile_alert), null, this.Resources.GetString(Resource.String.ok), true);
             alertDialog.SetListner(this);
             alertDialog.Show(FragmentManager.BeginTransaction(), "dialog");
             

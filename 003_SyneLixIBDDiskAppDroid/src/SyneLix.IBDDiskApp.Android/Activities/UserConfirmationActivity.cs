@@ -8,11 +8,8 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using SyneLix.IBDDiskApp.Core.Classes;
-using SyneLix.IBDDiskApp.Core.Config;
-using SyneLix.IBDDiskApp.Core.Constants;
 using SyneLix.IBDDiskApp.Core.ViewModels;
 using SyneLix.IBDDiskApp.Droid.Activities.Base;
-using SyneLix.IBDDiskApp.Droid.Extensions;
 using MvvmCross.Droid.Support.V7.AppCompat;
 
 

@@ -5,7 +5,6 @@ using Android.Content.PM;
 using SyneLix.IBDDiskApp.Core.Classes;
 using SyneLix.IBDDiskApp.Core.ViewModels.Patient;
 using SyneLix.IBDDiskApp.Droid.Activities.Base;
-using SyneLix.IBDDiskApp.Droid.DialogFragments;
 using SyneLix.IBDDiskApp.Droid.Fragments;
 using Android.OS;
 using Android.Runtime;

@@ -1,7 +1,6 @@
 using Android.App;
 using Android.OS;
 using Android.Runtime;
-using CustomAlertDialog;
 using Android.Views;
 using Android.Widget;
 using System;
@@ -160,7 +159,7 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
         void ShowDeleteConfirmationAlert()
         {
             isFromDelete = true;
-            var fragment = CustomAlertDialog.CustomAlertDialog.NewInstance(false, null,
+            var fragment = CustomAlertDialog.NewInstance(false, null,
                                                                            Resources.GetString (Resource.String.are_you_sure_delete_participants),
                                                                            Resources.GetString (Resource.String.discard),
                                                                            Resources.GetString (Resource.String.cancelWorkflow_),
@@ -209,7 +208,7 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
             {
                 msg = Resources.GetString (Resource.String.started_survey) + " '" + patientName + "'." + Resources.GetString (Resource.String.continue_or_back_);
             }
-            var fragment = CustomAlertDialog.CustomAlertDialog.NewInstance(false, null,
+            var fragment = CustomAlertDialog.NewInstance(false, null,
                                                                            msg,
                                                                            Resources.GetString (Resource.String.continue_with_),
                                                                            Resources.GetString (Resource.String.not_yetCAPS),

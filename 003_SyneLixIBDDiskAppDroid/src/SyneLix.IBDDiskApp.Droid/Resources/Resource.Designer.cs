@@ -4,7 +4,7 @@ namespace SyneLix.IBDDiskApp.Droid
 {
 	public partial class Resource
 	{
-		public class Id
+		public partial class Id
 		{
 			
 			// aapt resource value: 0x7f090040
@@ -1699,7 +1699,7 @@ namespace SyneLix.IBDDiskApp.Droid
 			}
 		}
 		
-		public class Layout
+		public partial class Layout
 		{
 			
 			// aapt resource value: 0x7f040000

@@ -27,7 +27,6 @@ using SyneLix.IBDDiskApp.Core;
 using SyneLix.IBDDiskApp.Droid.Activities;
 using Android.Util;
 using System.Security;
-using SyneLix.IBDDiskApp.Core.Resources;
 using Java.Util;
 using SyneLix.IBDDiskApp.Droid.Native;
 using SyneLix.IBDDiskApp.Droid.Helpers;
@@ -44,6 +43,7 @@ using Android.Support.V7.Widget;
 namespace SyneLix.IBDDiskApp.Droid.Activities
 {
     [Preserve(AllMembers = true)]
+    [IntentFilter(new[] { Intent.ActionView, Intent.ActionSend }, Categories = new[] { Intent.CategoryDefault }, DataMimeType = "application/*")]
     [Activity(Label="@string/app_name",Theme = "@style/Theme.AppCompat.Light.NoActionBar.FullScreen", ScreenOrientation = ScreenOrientation.SensorPortrait, WindowSoftInputMode = SoftInput.StateHidden | SoftInput.AdjustResize)]
     public class PinActivity : MvxAppCompatActivity<PinViewModel>, View.IOnFocusChangeListener, View.IOnKeyListener, ActionMode.ICallback, CustomAlertDialog.ICustomAlertDialog, View.IOnClickListener
     {

@@ -183,7 +183,7 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
 					drawLinePaint.Color = Resources.GetColor(model.FillColor);
 					drawLinePaint.Alpha = alpha;
 
-					var path = new Path();
+					var arcPath = new Path();
 					try
 					{
 						tempRectf.Set(left, top, right, bottom);
@@ -197,7 +197,7 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
 					canvas.DrawArc(tempRectf, startAngle, sweepAngle, false, drawLinePaint);
 
 					//create arch
-					path.AddArc(tempRectf, startAngle, sweepAngle);
+					arcPath.AddArc(tempRectf, startAngle, sweepAngle);
 
 					//label
 
@@ -261,7 +261,7 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
 						labelPaint.TextSize = 20;
 						labelPaint.TextAlign = Paint.Align.Center;
 						
-						canvas.DrawTextOnPath(label, path, 0, 5, labelPaint);
+						canvas.DrawTextOnPath(label, arcPath, 0, 5, labelPaint);
 					}
 
 					if (i == linesCount - 1)
@@ -281,12 +281,12 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
 
 						if (array != null && array.Length == 2)
 						{
-							canvas.DrawTextOnPath(array[0], path, 0, 0, labelPaint);
-							canvas.DrawTextOnPath(array[1], path, 0, 20, labelPaint);
+							canvas.DrawTextOnPath(array[0], arcPath, 0, 0, labelPaint);
+							canvas.DrawTextOnPath(array[1], arcPath, 0, 20, labelPaint);
 						}
 						else
 						{
-							canvas.DrawTextOnPath(label, path, 0, 5, labelPaint);
+							canvas.DrawTextOnPath(label, arcPath, 0, 5, labelPaint);
 						}
 					}
 
@@ -686,7 +686,7 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
 					drawLinePaint.Color = HelperMethods.GetColorFromResourceId(model.FillColor, context);
 					drawLinePaint.Alpha = alpha;
 
-					var path = new Path();
+					var arcPath = new Path();
 					try
 					{
 						tempRectf.Set(left, top, right, bottom);
@@ -700,7 +700,7 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
 					canvas.DrawArc(tempRectf, startAngle, sweepAngle, false, drawLinePaint);
 
 					//create arch
-					path.AddArc(tempRectf, startAngle, sweepAngle);
+					arcPath.AddArc(tempRectf, startAngle, sweepAngle);
 
 					//label
 
@@ -762,7 +762,7 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
 						labelPaint.TextSize = 30;
 						labelPaint.TextAlign = Paint.Align.Center;
 
-						canvas.DrawTextOnPath(label, path, 0, 5, labelPaint);
+						canvas.DrawTextOnPath(label, arcPath, 0, 5, labelPaint);
 					}
 
 					if (i == linesCount - 1)
@@ -784,12 +784,12 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
 
 						if (array != null && array.Length == 2)
 						{
-							canvas.DrawTextOnPath(array[0], path, 0, 0, labelPaint);
-							canvas.DrawTextOnPath(array[1], path, 0, 30, labelPaint);
+							canvas.DrawTextOnPath(array[0], arcPath, 0, 0, labelPaint);
+							canvas.DrawTextOnPath(array[1], arcPath, 0, 30, labelPaint);
 						}
 						else
 						{
-							canvas.DrawTextOnPath(label, path, 0, 5, labelPaint);
+							canvas.DrawTextOnPath(label, arcPath, 0, 5, labelPaint);
 						}
 					}
 

@@ -8,17 +8,11 @@ using Android.Views;
 using Android.Widget;
 using Android.Views.InputMethods;
 using SyneLix.IBDDiskApp.Core.Classes;
-using SyneLix.IBDDiskApp.Core.Config;
-using SyneLix.IBDDiskApp.Core.Constants;
 using SyneLix.IBDDiskApp.Core.ViewModels;
 using SyneLix.IBDDiskApp.Core.ViewModels.Settings;
 using SyneLix.IBDDiskApp.Droid.Activities.Base;
 using Android.Support.Design.Widget;
-using SyneLix.IBDDiskApp.Core.ViewModels.Base;
-using SyneLix.IBDDiskApp.Droid.Extensions;
-using SyneLix.IBDDiskApp.Droid.ExternalAPI;
 using Android.Text;
-using MvvmCross.Plugins.Visibility;
 namespace SyneLix.IBDDiskApp.Droid.Activities
 {
     [Android.Runtime.Preserve(AllMembers = true)]

@@ -6,9 +6,7 @@ using SyneLix.IBDDiskApp.Droid.Adapters;
 using Android.Support.V4.View;
 using SyneLix.IBDDiskApp.Droid.Helpers.CirclePageIndicator;
 using SyneLix.IBDDiskApp.Core.ViewModels.Settings;
-using SyneLix.IBDDiskApp.Core.ViewModels.Base;
 using SyneLix.IBDDiskApp.Droid.Activities.Base;
-using SyneLix.IBDDiskApp.Droid.Extensions;
 
 namespace SyneLix.IBDDiskApp.Droid.Activities
 {
