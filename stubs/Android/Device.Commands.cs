@@ -398,7 +398,7 @@ namespace Android.StandIn
                 string s = null;
                 if (v is CompoundButton cb) s = (cb.Checked ? "[x]" : "[ ]") + (string.IsNullOrEmpty(cb.Text) ? "" : " \"" + OneLine(cb.Text, 40) + "\"");
                 else if (v is TextView t && !string.IsNullOrEmpty(t.Text)) s = "\"" + OneLine(t.Text, 40) + "\"";
-                else if (v is ImageView iv && id != null) s = iv.StandInImage != null ? "(image)" : "(no image)";
+                else if (v is ImageView iv && id != null) s = iv.StandInImage != null ? "(" + iv.StandInImage + ")" : "(no image)";
                 else if (id != null && v.HasOnClickListeners) s = "(tap)";
                 if (s == null) continue;
                 if (!v.Enabled) s += " (disabled)";

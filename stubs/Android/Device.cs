@@ -619,7 +619,10 @@ namespace Android.StandIn
             }
             else if ((intent.Action == Intent.ActionGetContent || intent.Action == Intent.ActionPick || intent.Action == Intent.ActionOpenDocument) && (intent.Type ?? "").StartsWith("image"))
             {
-                var path = System.IO.Path.Combine(DirUnderData("sdcard/Pictures").Path, "gallery_picture.jpg");
+                // the gallery hands over the newest picture in the device's Pictures folder (a blank one if it has none)
+                var pictures = DirUnderData("sdcard/Pictures").Path;
+                var path = Directory.GetFiles(pictures).Where(p => MimeTypeOf(p).StartsWith("image/")).OrderByDescending(File.GetLastWriteTimeUtc).FirstOrDefault()
+                    ?? System.IO.Path.Combine(pictures, "gallery_picture.jpg");
                 if (!File.Exists(path)) using (var f = File.Create(path)) new Android.Graphics.Bitmap(800, 600, null).Compress(Android.Graphics.Bitmap.CompressFormat.Jpeg, 90, f);
                 share.FilePath = path; result = Result.Ok; data = new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(path)));
             }

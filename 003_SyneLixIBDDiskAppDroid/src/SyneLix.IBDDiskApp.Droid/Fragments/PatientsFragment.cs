@@ -119,18 +119,7 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
         {
             SerachText = e.Text.ToString().ToLower();
             SerachText = Regex.Replace(SerachText, "\\s", "");
-            this.CurrentList = this.SortedList?.Where(x => ((x.FirstName.ToLower() + x.LastName.ToLower()).Contains(SerachText) || x.PatientId.ToLower().Contains(SerachText))).OrderBy(s => s.PatientId).ToList();
-
-            if (this.CurrentList != null && this.CurrentList.Count > 0)
-            {
-                mTabPatientsAdapter.SetCurrentList(CurrentList);
-                mTabPatientsAdapter.NotifyDataSetChanged();
-                recyclerPatients.Visibility = ViewStates.Visible;
-            }
-            else
-            {
-                recyclerPatients.Visibility = ViewStates.Gone;
-            }
+            SortList();
         }
 
         int Position;

@@ -1,7 +1,10 @@
 using System;
 using Android.App;
+using MvvmCross.Platform;
 using Plugin.CurrentActivity;
+using SyneLix.IBDDiskApp.Contracts.LocalDatabase;
 using SyneLix.IBDDiskApp.Contracts.Native;
+using SyneLix.IBDDiskApp.Core.ViewModels;
 
 namespace SyneLix.IBDDiskApp.Droid.Native
 {
@@ -32,9 +35,27 @@ namespace SyneLix.IBDDiskApp.Droid.Native
             spinner = null;
         }
 
+        // The reminder alert on Home: OK rolls the reminder on by its repeat period, Snooze reminds again after the snooze time.
         public void ShowNotificationAlert(string message, string buttonText, string title)
         {
-            ShowMessage(title, message, buttonText);
+            Activity activity = CrossCurrentActivity.Current.Activity;
+            HomeViewModel home = Mvx.IocConstruct<HomeViewModel>();
+            new AlertDialog.Builder(activity)
+                .SetTitle(title)
+                .SetMessage(message)
+                .SetCancelable(false)
+                .SetPositiveButton(buttonText, async (sender, e) =>
+                {
+                    if (await home.SaveRepeatDates())
+                    {
+                        // the reminder time kept in the preferences too, as the reminder screen keeps it
+                        DateTimeOffset? next = Mvx.Resolve<ILocalDatabaseContext>().UserInfoRepository.Get()?.NextAssessmentDate;
+                        if (next.HasValue)
+                            HelperMethods.SetNotificatoionTime(activity, next.Value.ToUnixTimeMilliseconds());
+                    }
+                })
+                .SetNegativeButton(activity.Resources.GetString(Resource.String.Snooze), async (sender, e) => await home.SnoozeReminder())
+                .Show();
         }
     }
 }
