@@ -7,8 +7,7 @@ using Android.StandIn;
 
 namespace Android.Print
 {
-    public enum PrintContentType { Unknown = -1, Document = 0, Photo = 1 }
-    public enum PrintColorMode { Monochrome = 1, Color = 2 }
+    public enum PrintContentType { Document = 0 }
 
     public class PageRange : Java.Lang.Object
     {
@@ -28,38 +27,15 @@ namespace Android.Print
             public string Label { get; }
             public int WidthMils { get; }
             public int HeightMils { get; }
-            public bool IsPortrait => HeightMils >= WidthMils;
-            public MediaSize AsLandscape() => IsPortrait ? new MediaSize(Id, Label, HeightMils, WidthMils) : this;
-            public MediaSize AsPortrait() => IsPortrait ? this : new MediaSize(Id, Label, HeightMils, WidthMils);
             public static MediaSize IsoA4 { get; } = new MediaSize("ISO_A4", "A4", 8270, 11690);
-            public static MediaSize NaLetter { get; } = new MediaSize("NA_LETTER", "Letter", 8500, 11000);
-        }
-        public class Resolution : Java.Lang.Object
-        {
-            public Resolution(string id, string label, int horizontalDpi, int verticalDpi) { Id = id; HorizontalDpi = horizontalDpi; VerticalDpi = verticalDpi; }
-            public string Id { get; }
-            public int HorizontalDpi { get; }
-            public int VerticalDpi { get; }
-        }
-        public class Margins : Java.Lang.Object
-        {
-            public Margins(int left, int top, int right, int bottom) { }
-            public static Margins NoMargins { get; } = new Margins(0, 0, 0, 0);
         }
         public class Builder : Java.Lang.Object
         {
             readonly PrintAttributes a = new PrintAttributes();
             public Builder SetMediaSize(MediaSize mediaSize) { a.mediaSize = mediaSize; return this; }
-            public Builder SetResolution(Resolution resolution) { a.resolution = resolution; return this; }
-            public Builder SetMinMargins(Margins margins) => this;
-            public Builder SetColorMode(PrintColorMode colorMode) { a.ColorMode = colorMode; return this; }
             public PrintAttributes Build() => a;
         }
         MediaSize mediaSize = MediaSize.IsoA4;
-        Resolution resolution = new Resolution("standin", "300 dpi", 300, 300);
-        public MediaSize GetMediaSize() => mediaSize;
-        public Resolution GetResolution() => resolution;
-        public PrintColorMode ColorMode { get; private set; } = PrintColorMode.Color;
     }
 
     public class PrintDocumentInfo : Java.Lang.Object
@@ -94,7 +70,6 @@ namespace Android.Print
             internal PrintDocumentInfo StandInInfo;
             internal Action StandInNext;
             public virtual void OnLayoutFinished(PrintDocumentInfo info, bool changed) { StandInOutcome = "finished"; StandInInfo = info; var n = StandInNext; StandInNext = null; if (n != null) Device.Post(n, 0, this); }
-            public virtual void OnLayoutFailed(string error) => StandInOutcome = "failed: " + error;
             public virtual void OnLayoutCancelled() => StandInOutcome = "cancelled";
         }
         public class WriteResultCallback : Java.Lang.Object
@@ -119,10 +94,6 @@ namespace Android.Print
         internal PrintJob(StandInPrint record) { Record = record; Info = new PrintJobInfo(record.JobName); }
         internal readonly StandInPrint Record;
         public PrintJobInfo Info { get; }
-        public bool IsCompleted => Record.Outcome == "finished";
-        public bool IsFailed => Record.Outcome != null && Record.Outcome.StartsWith("failed");
-        public bool IsCancelled => Record.Outcome == "cancelled";
-        public void Cancel() { }
     }
 
     public class PrintManager : Java.Lang.Object
@@ -139,10 +110,5 @@ namespace Android.Print.Pdf
     {
         readonly PrintAttributes attributes;
         public PrintedPdfDocument(Context context, PrintAttributes attributes) { this.attributes = attributes ?? new PrintAttributes(); }
-        /// <summary>Page size in points (1/72 inch) from the media size.</summary>
-        public int PageWidth => (int)(attributes.GetMediaSize().WidthMils / 1000.0 * 72);
-        public int PageHeight => (int)(attributes.GetMediaSize().HeightMils / 1000.0 * 72);
-        public Android.Graphics.Rect PageContentRect => new Android.Graphics.Rect(0, 0, PageWidth, PageHeight);
-        public Page StartPage(int pageNumber) => StartPage(new PageInfo.Builder(PageWidth, PageHeight, pageNumber).Create());
     }
 }

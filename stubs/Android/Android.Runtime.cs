@@ -11,13 +11,12 @@ namespace Android.Runtime
 {
     public interface IJavaObject { IntPtr Handle { get; } }
 
-    public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2 }
+    public enum JniHandleOwnership { DoNotTransfer = 0 }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
     public sealed class PreserveAttribute : Attribute
     {
         public bool AllMembers;
-        public bool Conditional;
         public PreserveAttribute() { }
     }
 
@@ -27,27 +26,12 @@ namespace Android.Runtime
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Constructor)]
     public sealed class RegisterAttribute : Attribute
     {
-        public RegisterAttribute(string name) { Name = name; }
-        public RegisterAttribute(string name, string signature, string connector) { Name = name; }
         public string Name { get; }
-        public bool DoNotGenerateAcw { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]
-    public sealed class ExportAttribute : Attribute
-    {
-        public ExportAttribute() { }
-        public ExportAttribute(string name) { }
     }
 
     public static class ResourceIdManager
     {
         public static void UpdateIdValues() { }
-    }
-
-    public static class Extensions
-    {
-        public static T JavaCast<T>(this IJavaObject instance) where T : class => instance as T;
     }
 
     /// <summary>A System.IO.Stream over a Java OutputStream (write only).</summary>
@@ -98,12 +82,6 @@ namespace Android
             public const int White = 17170443;          // 0x0106000b
             public const int Black = 17170444;          // 0x0106000c
         }
-        public sealed partial class Style
-        {
-            public const int ThemeDeviceDefaultLightDialog = 16974130;
-        }
-        public sealed partial class Attribute { }
-        public sealed partial class Drawable { }
         public sealed partial class String
         {
             public const int Ok = 17039370;       // 0x0104000a
@@ -116,15 +94,6 @@ namespace Android
         public sealed partial class Permission
         {
             public const string UseFingerprint = "android.permission.USE_FINGERPRINT";
-            public const string UseBiometric = "android.permission.USE_BIOMETRIC";
-            public const string Camera = "android.permission.CAMERA";
-            public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
-            public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
-            public const string Internet = "android.permission.INTERNET";
-            public const string AccessNetworkState = "android.permission.ACCESS_NETWORK_STATE";
-            public const string ReceiveBootCompleted = "android.permission.RECEIVE_BOOT_COMPLETED";
-            public const string Vibrate = "android.permission.VIBRATE";
-            public const string WakeLock = "android.permission.WAKE_LOCK";
         }
     }
 }
@@ -149,30 +118,8 @@ namespace Android.Util
         public int WidthPixels { get; set; } = 1080;
         public int HeightPixels { get; set; } = 1920;
         public float Density { get; set; } = 3f;
-        public DisplayMetricsDensity DensityDpi { get; set; } = DisplayMetricsDensity.Xxhigh;
         public float ScaledDensity { get; set; } = 3f;
         public float Xdpi { get; set; } = 480f;
-        public float Ydpi { get; set; } = 480f;
-    }
-
-    public enum DisplayMetricsDensity { Low = 120, Medium = 160, High = 240, Xhigh = 320, Xxhigh = 480, Xxxhigh = 640 }
-
-    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
-
-    public static class TypedValue
-    {
-        public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics)
-        {
-            switch (unit)
-            {
-                case ComplexUnitType.Dip: return value * metrics.Density;
-                case ComplexUnitType.Sp: return value * metrics.ScaledDensity;
-                case ComplexUnitType.Pt: return value * metrics.Xdpi / 72f;
-                case ComplexUnitType.In: return value * metrics.Xdpi;
-                case ComplexUnitType.Mm: return value * metrics.Xdpi / 25.4f;
-                default: return value;
-            }
-        }
     }
 
     public static class Log
@@ -181,12 +128,6 @@ namespace Android.Util
         public static readonly List<string> StandInLines = new List<string>();
         static int Add(string p, string tag, string msg) { lock (StandInLines) StandInLines.Add(p + "/" + tag + ": " + msg); return 0; }
         public static int Error(string tag, string msg) => Add("E", tag, msg);
-        public static int Error(string tag, string msg, Java.Lang.Exception e) => Add("E", tag, msg + " " + e?.Message);
-        public static int Warn(string tag, string msg) => Add("W", tag, msg);
-        public static int Info(string tag, string msg) => Add("I", tag, msg);
-        public static int Debug(string tag, string msg) => Add("D", tag, msg);
-        public static int Verbose(string tag, string msg) => Add("V", tag, msg);
-        public static int Wtf(string tag, string msg) => Add("A", tag, msg);
     }
 }
 
@@ -199,7 +140,6 @@ namespace Android.Net
         Uri(string text) { this.text = text ?? ""; }
         public static Uri Parse(string uriString) => new Uri(uriString);
         public static Uri FromFile(Java.IO.File file) => new Uri("file://" + file.AbsolutePath);
-        public static readonly Uri Empty = new Uri("");
         public string Scheme { get { int i = text.IndexOf(':'); return i > 0 && text.IndexOf('/') > i ? text.Substring(0, i) : (i > 0 && !text.Contains("/") ? text.Substring(0, i) : null); } }
         public string SchemeSpecificPart { get { var s = Scheme; return s == null ? text : text.Substring(s.Length + 1); } }
         string AfterAuthority
@@ -211,18 +151,11 @@ namespace Android.Net
                 return rest;
             }
         }
-        public string Authority { get { var rest = SchemeSpecificPart; if (!rest.StartsWith("//")) return null; int slash = rest.IndexOf('/', 2); return slash < 0 ? rest.Substring(2) : rest.Substring(2, slash - 2); } }
-        public string Host => Authority;
         public string EncodedPath { get { var p = AfterAuthority; int q = p.IndexOfAny(new[] { '?', '#' }); return q < 0 ? p : p.Substring(0, q); } }
         public string Path => System.Uri.UnescapeDataString(EncodedPath);
-        public string Query { get { var p = AfterAuthority; int q = p.IndexOf('?'); if (q < 0) return null; var s = p.Substring(q + 1); int h = s.IndexOf('#'); return System.Uri.UnescapeDataString(h < 0 ? s : s.Substring(0, h)); } }
-        public IList<string> PathSegments => new List<string>(Path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries));
-        public string LastPathSegment { get { var s = PathSegments; return s.Count == 0 ? null : s[s.Count - 1]; } }
         public override string ToString() => text;
         public override bool Equals(object obj) => obj is Uri u && u.text == text;
         public override int GetHashCode() => text.GetHashCode();
-        /// <summary>Stand-in only: the device file this URI stands for (file:// or the FileProvider's content://), else null.</summary>
-        public string StandInFilePath => Android.StandIn.Device.FilePathOf(this);
     }
 
     public class MailTo : Java.Lang.Object
@@ -248,28 +181,12 @@ namespace Android.Net
         }
         public IDictionary<string, string> Headers { get; } = new Dictionary<string, string>();
         public string To { get; private set; }
-        public string Cc => Headers.TryGetValue("cc", out var v) ? v : null;
-        public string Subject => Headers.TryGetValue("subject", out var v) ? v : null;
-        public string Body => Headers.TryGetValue("body", out var v) ? v : null;
     }
 
     public class ParseException : Java.Lang.Exception { public ParseException(string message) : base(message) { } }
 
-    public class NetworkInfo : Java.Lang.Object
-    {
-        public bool IsConnected => true;
-        public bool IsConnectedOrConnecting => true;
-        public bool IsAvailable => true;
-        public ConnectivityType Type => ConnectivityType.Wifi;
-        public string TypeName => "WIFI";
-    }
-
-    public enum ConnectivityType { Mobile = 0, Wifi = 1 }
-
     public class ConnectivityManager : Java.Lang.Object
     {
-        public NetworkInfo ActiveNetworkInfo => new NetworkInfo();
-        public NetworkInfo GetNetworkInfo(ConnectivityType type) => new NetworkInfo();
     }
 }
 
@@ -292,7 +209,6 @@ namespace Android.Provider
         {
             public static class Media
             {
-                public static Android.Net.Uri ExternalContentUri => Android.Net.Uri.Parse("content://media/external/images/media");
                 public static Android.Graphics.Bitmap GetBitmap(ContentResolver cr, Android.Net.Uri url)
                 {
                     using (var s = cr.OpenInputStream(url)) return Android.Graphics.BitmapFactory.DecodeStream(s);

@@ -37,44 +37,15 @@ namespace Android.Support.V4.App
         public Bundle Arguments { get; set; }
         public Android.Views.View View { get; internal set; }
         public FragmentManager FragmentManager => StandInManager;
-        public FragmentManager ChildFragmentManager
-        {
-            get
-            {
-                if (StandInChildManager == null) { StandInChildManager = new FragmentManager(StandInHost, this); StandInChildManager.StandInHostState = StandInState; }
-                return StandInChildManager;
-            }
-        }
-        public Fragment ParentFragment => StandInParentFragment;
         public bool IsAdded => StandInManager != null && StandInManager.StandInAdded.Contains(this);
-        public bool IsDetached => StandInDetached;
-        public bool IsHidden => StandInHidden;
-        public bool IsRemoving => StandInRemoving;
-        public bool IsResumed => StandInState >= 4;
-        public bool IsVisible => IsAdded && !StandInHidden && View != null && View.Visibility == ViewStates.Visible;
-        public bool IsInLayout => false;
-        public bool IsStateSaved => false;
         public string Tag { get; internal set; }
         public int Id { get; internal set; }
         internal int StandInContainerId;
         public bool RetainInstance { get; set; }
-        public bool HasOptionsMenu { get; private set; }
-        public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
-        public void SetMenuVisibility(bool menuVisible) { }
-        public bool UserVisibleHint { get; set; } = true;
-        public Fragment TargetFragment { get; private set; }
-        public int TargetRequestCode { get; private set; }
-        public void SetTargetFragment(Fragment fragment, int requestCode) { TargetFragment = fragment; TargetRequestCode = requestCode; }
-        public LayoutInflater LayoutInflater => new LayoutInflater(StandInHost);
         public string GetString(int resId) => Resources.GetString(resId);
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
-        public string GetText(int resId) => Resources.GetText(resId);
 
         public void StartActivity(Intent intent) => StandInRequireHost().StartActivity(intent);
-        public void StartActivity(Intent intent, Bundle options) => StartActivity(intent);
         public void StartActivityForResult(Intent intent, int requestCode) => StandInRequireHost().StandInStartActivityFromFragment(this, intent, requestCode);
-        public void RequestPermissions(string[] permissions, int requestCode)
-            => Device.Post(() => OnRequestPermissionsResult(requestCode, permissions, permissions.Select(p => Permission.Granted).ToArray()), 0, this);
         FragmentActivity StandInRequireHost() => StandInHost ?? throw new Java.Lang.IllegalStateException("Fragment " + GetType().Name + " not attached to Activity");
 
         public virtual void OnAttach(Context context) { if (context is Android.App.Activity a) OnAttach(a); }
@@ -91,14 +62,8 @@ namespace Android.Support.V4.App
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
         public virtual void OnDetach() { }
-        public virtual void OnSaveInstanceState(Bundle outState) { }
         public virtual void OnHiddenChanged(bool hidden) { }
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
-        public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
-        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
-        public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig) { }
-        public virtual void SetUserVisibleHint(bool isVisibleToUser) => UserVisibleHint = isVisibleToUser;
         public virtual LayoutInflater OnGetLayoutInflater(Bundle savedInstanceState) => new LayoutInflater(StandInHost);
         internal virtual void StandInAfterActivityCreated() { }
         internal virtual void StandInAfterStart() { }
@@ -111,7 +76,6 @@ namespace Android.Support.V4.App
 
     public class FragmentManager : Java.Lang.Object
     {
-        public const int PopBackStackInclusive = 1;
         public interface IOnBackStackChangedListener { void OnBackStackChanged(); }
         internal readonly FragmentActivity StandInActivity;
         internal readonly Fragment StandInParent;
@@ -128,17 +92,9 @@ namespace Android.Support.V4.App
 
         public event EventHandler BackStackChanged;
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
-        public Fragment FindFragmentById(int id) => StandInAdded.LastOrDefault(f => f.Id == id) ?? StandInActive.LastOrDefault(f => f.Id == id);
         public Fragment FindFragmentByTag(string tag) => tag == null ? null : StandInAdded.LastOrDefault(f => f.Tag == tag) ?? StandInActive.LastOrDefault(f => f.Tag == tag);
-        public IList<Fragment> Fragments => StandInAdded.ToList();
         public int BackStackEntryCount => StandInBackStack.Count;
-        public IBackStackEntry GetBackStackEntryAt(int index) => StandInBackStack[index];
-        public bool IsDestroyed => StandInHostState < 0;
-        public bool IsStateSaved => false;
-        public void AddOnBackStackChangedListener(IOnBackStackChangedListener l) => backStackListeners.Add(l);
-        public void RemoveOnBackStackChangedListener(IOnBackStackChangedListener l) => backStackListeners.Remove(l);
         public void PopBackStack() => Device.Post(() => PopBackStackImmediate(), 0, this);
-        public void PopBackStack(string name, int flags) => Device.Post(() => PopBackStackImmediate(name, flags), 0, this);
         public bool PopBackStackImmediate()
         {
             ExecutePendingTransactions();
@@ -146,17 +102,6 @@ namespace Android.Support.V4.App
             var t = StandInBackStack[StandInBackStack.Count - 1];
             StandInBackStack.RemoveAt(StandInBackStack.Count - 1);
             t.StandInReverse();
-            RaiseBackStackChanged();
-            return true;
-        }
-        public bool PopBackStackImmediate(string name, int flags)
-        {
-            ExecutePendingTransactions();
-            int idx = name == null ? StandInBackStack.Count - 1 : StandInBackStack.FindLastIndex(t => t.Name == name);
-            if (idx < 0) return false;
-            if ((flags & PopBackStackInclusive) == 0) idx++;
-            if (idx >= StandInBackStack.Count) return false;
-            while (StandInBackStack.Count > idx) { var t = StandInBackStack[StandInBackStack.Count - 1]; StandInBackStack.RemoveAt(StandInBackStack.Count - 1); t.StandInReverse(); }
             RaiseBackStackChanged();
             return true;
         }
@@ -324,24 +269,13 @@ namespace Android.Support.V4.App
             steps.Add(new Step { Op = op, F = f, Container = container, Tag = tag });
             return this;
         }
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Do(Op.Add, fragment, containerViewId);
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Do(Op.Add, fragment, containerViewId, tag);
         public FragmentTransaction Add(Fragment fragment, string tag) => Do(Op.Add, fragment, 0, tag);
         public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Do(Op.Replace, fragment, containerViewId);
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Do(Op.Replace, fragment, containerViewId, tag);
         public FragmentTransaction Remove(Fragment fragment) => Do(Op.Remove, fragment);
-        public FragmentTransaction Hide(Fragment fragment) => Do(Op.Hide, fragment);
-        public FragmentTransaction Show(Fragment fragment) => Do(Op.Show, fragment);
         public FragmentTransaction Detach(Fragment fragment) => Do(Op.Detach, fragment);
         public FragmentTransaction Attach(Fragment fragment) => Do(Op.Attach, fragment);
         public FragmentTransaction AddToBackStack(string name) { AddToBackStackRequested = true; Name = name; return this; }
-        public FragmentTransaction DisallowAddToBackStack() => this;
-        public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
-        public FragmentTransaction SetTransition(int transit) => this;
-        public FragmentTransaction SetReorderingAllowed(bool reorderingAllowed) => this;
-        public FragmentTransaction SetAllowOptimization(bool allowOptimization) => this;
-        public bool IsEmpty => steps.Count == 0;
         void CheckCommit() { if (committed) throw new Java.Lang.IllegalStateException("commit already called"); committed = true; }
         public int Commit() { CheckCommit(); Id = fm.StandInEnqueue(this); return Id; }
         public int CommitAllowingStateLoss() => Commit();
@@ -427,9 +361,6 @@ namespace Android.Support.V4.App
             if (!SupportFragmentManager.PopBackStackImmediate()) base.OnBackPressed();
         }
 
-        public virtual void OnAttachFragment(Fragment fragment) { }
-        public void SupportInvalidateOptionsMenu() { }
-
         internal override void StandInCreate(Bundle b) { base.StandInCreate(b); SupportFragmentManager.StandInDispatch(1); SupportFragmentManager.StandInDispatch(2); }
         internal override void StandInStart() { base.StandInStart(); SupportFragmentManager.StandInDispatch(3); }
         internal override void StandInResume() { base.StandInResume(); SupportFragmentManager.StandInDispatch(4); }
@@ -440,7 +371,6 @@ namespace Android.Support.V4.App
 
     public class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener
     {
-        public const int StyleNormal = 0, StyleNoTitle = 1, StyleNoFrame = 2, StyleNoInput = 3;
         bool dismissed = true, viewDestroyed;
         public DialogFragment() { }
         public DialogFragment(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -448,13 +378,10 @@ namespace Android.Support.V4.App
         public bool ShowsDialog { get; set; } = true;
         public bool Cancelable { get; set; } = true;
         public int Theme { get; private set; }
-        public void SetStyle(int style, int theme) { Theme = theme; }
 
         public void Show(FragmentManager manager, string tag) { dismissed = false; manager.BeginTransaction().Add(this, tag).Commit(); }
         public int Show(FragmentTransaction transaction, string tag) { dismissed = false; return transaction.Add(this, tag).Commit(); }
-        public void ShowNow(FragmentManager manager, string tag) { dismissed = false; manager.BeginTransaction().Add(this, tag).CommitNow(); }
         public virtual void Dismiss() => DismissInternal();
-        public void DismissAllowingStateLoss() => DismissInternal();
         void DismissInternal()
         {
             if (dismissed) return;
@@ -465,7 +392,6 @@ namespace Android.Support.V4.App
         }
 
         public virtual Android.App.Dialog OnCreateDialog(Bundle savedInstanceState) => new Android.App.Dialog(Activity, Theme);
-        public virtual void SetupDialog(Android.App.Dialog dialog, int style) { if (style == StyleNoTitle || style == StyleNoFrame || style == StyleNoInput) dialog.RequestWindowFeature(WindowFeatures.NoTitle); }
         public virtual void OnCancel(IDialogInterface dialog) { }
         public virtual void OnDismiss(IDialogInterface dialog) { if (!viewDestroyed) DismissInternal(); }
 
@@ -534,84 +460,20 @@ namespace Android.Support.V4.App
         public override bool IsViewFromObject(Android.Views.View view, Java.Lang.Object @object) => ((Fragment)@object).View == view;
     }
 
-    public abstract class FragmentStatePagerAdapter : FragmentPagerAdapter
-    {
-        readonly FragmentManager fm;
-        protected FragmentStatePagerAdapter(FragmentManager fm) : base(fm) { this.fm = fm; }
-    }
-
-    public class ActivityCompat : Android.Support.V4.Content.ContextCompat
-    {
-        public static void RequestPermissions(Android.App.Activity activity, string[] permissions, int requestCode) => activity.RequestPermissions(permissions, requestCode);
-        public static bool ShouldShowRequestPermissionRationale(Android.App.Activity activity, string permission) => false;
-        public static void FinishAffinity(Android.App.Activity activity) => activity.FinishAffinity();
-        public static void FinishAfterTransition(Android.App.Activity activity) => activity.Finish();
-    }
-
     public class NotificationCompat : Java.Lang.Object
     {
-        public const int PriorityMin = -2, PriorityLow = -1, PriorityDefault = 0, PriorityHigh = 1, PriorityMax = 2;
-        public const int DefaultAll = -1, DefaultSound = 1, DefaultVibrate = 2, DefaultLights = 4;
-        public const int VisibilityPublic = 1, VisibilityPrivate = 0, VisibilitySecret = -1;
-        public const string CategoryReminder = "reminder", CategoryAlarm = "alarm", CategoryMessage = "msg", CategoryEvent = "event";
-
         public class Builder : Java.Lang.Object
         {
             readonly Notification n = new Notification();
             public Builder(Context context) { n.When = Java.Lang.JavaSystem.CurrentTimeMillis(); }
             public Builder(Context context, string channelId) : this(context) { n.StandInChannelId = channelId; }
             public Builder SetContentTitle(string title) { n.StandInTitle = title; return this; }
-            public Builder SetContentTitle(Java.Lang.ICharSequence title) => SetContentTitle(title?.ToString());
             public Builder SetContentText(string text) { n.StandInText = text; return this; }
-            public Builder SetContentText(Java.Lang.ICharSequence text) => SetContentText(text?.ToString());
-            public Builder SetSubText(string text) => this;
             public Builder SetSmallIcon(int icon) { n.Icon = icon; return this; }
-            public Builder SetLargeIcon(Bitmap icon) => this;
             public Builder SetAutoCancel(bool autoCancel) { n.Flags = autoCancel ? n.Flags | NotificationFlags.AutoCancel : n.Flags & ~NotificationFlags.AutoCancel; return this; }
             public Builder SetContentIntent(PendingIntent intent) { n.ContentIntent = intent; return this; }
-            public Builder SetDeleteIntent(PendingIntent intent) { n.DeleteIntent = intent; return this; }
-            public Builder SetChannelId(string channelId) { n.StandInChannelId = channelId; return this; }
-            public Builder SetWhen(long when) { n.When = when; return this; }
-            public Builder SetShowWhen(bool show) => this;
-            public Builder SetDefaults(int defaults) { n.Defaults = (NotificationDefaults)defaults; return this; }
-            public Builder SetPriority(int pri) => this;
-            public Builder SetCategory(string category) => this;
-            public Builder SetVisibility(int visibility) => this;
-            public Builder SetSound(Android.Net.Uri sound) => this;
-            public Builder SetVibrate(long[] pattern) => this;
-            public Builder SetLights(int argb, int onMs, int offMs) => this;
-            public Builder SetOngoing(bool ongoing) => this;
-            public Builder SetOnlyAlertOnce(bool onlyAlertOnce) => this;
-            public Builder SetColor(int argb) => this;
-            public Builder SetTicker(string tickerText) => this;
-            public Builder SetNumber(int number) => this;
-            public Builder SetStyle(Style style) { n.StandInBigText = style?.StandInText; return this; }
-            public Builder AddAction(int icon, string title, PendingIntent intent) { n.StandInActions.Add((title, intent)); return this; }
-            public Builder SetExtras(Bundle extras) { n.Extras.PutAll(extras); return this; }
             public Notification Build() => n;
         }
-        public abstract class Style : Java.Lang.Object { internal string StandInText; }
-        public class BigTextStyle : Style
-        {
-            public BigTextStyle() { }
-            public BigTextStyle(Builder builder) { }
-            public BigTextStyle BigText(string cs) { StandInText = cs; return this; }
-            public BigTextStyle BigText(Java.Lang.ICharSequence cs) => BigText(cs?.ToString());
-            public BigTextStyle SetBigContentTitle(string title) => this;
-            public BigTextStyle SetSummaryText(string cs) => this;
-        }
-    }
-
-    public class NotificationManagerCompat : Java.Lang.Object
-    {
-        NotificationManagerCompat() { }
-        public static NotificationManagerCompat From(Context context) => new NotificationManagerCompat();
-        public void Notify(int id, Notification notification) => Device.PostNotification(null, id, notification);
-        public void Notify(string tag, int id, Notification notification) => Device.PostNotification(tag, id, notification);
-        public void Cancel(int id) => Device.CancelNotification(null, id);
-        public void Cancel(string tag, int id) => Device.CancelNotification(tag, id);
-        public void CancelAll() => Device.CancelAllNotifications();
-        public bool AreNotificationsEnabled() => true;
     }
 }
 
@@ -621,11 +483,6 @@ namespace Android.Support.V4.Content
     {
         public static Permission CheckSelfPermission(Context context, string permission) => Permission.Granted;
         public static int GetColor(Context context, int id) => (context ?? Device.Application).Resources.GetColor(id).ToArgb();
-        public static Drawable GetDrawable(Context context, int id) => (context ?? Device.Application).Resources.GetDrawable(id);
-        public static Java.IO.File[] GetExternalFilesDirs(Context context, string type) => context.GetExternalFilesDirs(type);
-        public static Java.IO.File[] GetExternalCacheDirs(Context context) => new[] { context.ExternalCacheDir };
-        public static bool StartActivities(Context context, Intent[] intents) { foreach (var i in intents) context.StartActivity(i); return true; }
-        public static void StartActivity(Context context, Intent intent, Bundle options) => context.StartActivity(intent);
     }
 
     public class FileProvider : ContentProvider
@@ -646,7 +503,6 @@ namespace Android.Support.V4.OS
         public bool IsCanceled { get; private set; }
         public event EventHandler CancelEvent;
         public void Cancel() { if (IsCanceled) return; IsCanceled = true; CancelEvent?.Invoke(this, EventArgs.Empty); }
-        public void ThrowIfCanceled() { if (IsCanceled) throw new OperationCanceledException(); }
     }
 }
 
@@ -664,11 +520,6 @@ namespace Android.Support.V4.Hardware.Fingerprint
 
         public class CryptoObject : Java.Lang.Object
         {
-            /// <summary>Stand-in: any cipher/signature/mac object is accepted and handed back unchanged.</summary>
-            public CryptoObject(Java.Lang.Object cipherOrSignatureOrMac) { Cipher = cipherOrSignatureOrMac; }
-            public Java.Lang.Object Cipher { get; }
-            public Java.Lang.Object Signature => Cipher;
-            public Java.Lang.Object Mac => Cipher;
         }
         public class AuthenticationResult : Java.Lang.Object
         {
@@ -701,10 +552,6 @@ namespace Android.Support.V4.View
         public virtual void FinishUpdate(ViewGroup container) { }
         public virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object) { }
         public virtual int GetItemPosition(Java.Lang.Object @object) => PositionUnchanged;
-        public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) => null;
-        public string GetPageTitle(int position) => GetPageTitleFormatted(position)?.ToString();
-        public virtual float GetPageWidth(int position) => 1f;
-        public virtual void NotifyDataSetChanged() { StandInChanged?.Invoke(); Device.Dirty(); }
     }
 
     /// <summary>Shows the current page only; pages come from the adapter in the device's layout pass.</summary>
@@ -716,7 +563,6 @@ namespace Android.Support.V4.View
             void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels);
             void OnPageSelected(int position);
         }
-        public interface IPageTransformer { void TransformPage(Android.Views.View page, float position); }
         public class PageSelectedEventArgs : EventArgs { public PageSelectedEventArgs(int position) { Position = position; } public int Position { get; } }
         public class PageScrolledEventArgs : EventArgs { public PageScrolledEventArgs(int position, float positionOffset, int positionOffsetPixels) { Position = position; PositionOffset = positionOffset; PositionOffsetPixels = positionOffsetPixels; } public int Position { get; } public float PositionOffset { get; } public int PositionOffsetPixels { get; } }
         public class PageScrollStateChangedEventArgs : EventArgs { public PageScrollStateChangedEventArgs(int state) { State = state; } public int State { get; } }
@@ -757,9 +603,6 @@ namespace Android.Support.V4.View
         }
         void Changed() { StandInNeedsPopulate = true; Device.Dirty(); }
         public int CurrentItem { get => current; set => SetCurrentItem(value, true); }
-        public int OffscreenPageLimit { get; set; } = 1;
-        public int PageMargin { get; set; }
-        public void SetPageTransformer(bool reverseDrawingOrder, IPageTransformer transformer) { }
         public void SetCurrentItem(int item, bool smoothScroll)
         {
             if (adapter == null || adapter.Count <= 0) return;
@@ -778,8 +621,6 @@ namespace Android.Support.V4.View
         void Dispatch(Action<IOnPageChangeListener> a) { if (single != null) a(single); foreach (var l in listeners.ToList()) a(l); }
         public void AddOnPageChangeListener(IOnPageChangeListener listener) => listeners.Add(listener);
         public void RemoveOnPageChangeListener(IOnPageChangeListener listener) => listeners.Remove(listener);
-        public void ClearOnPageChangeListeners() => listeners.Clear();
-        public void SetOnPageChangeListener(IOnPageChangeListener listener) => single = listener;
 
         internal void StandInPopulate()
         {
@@ -806,7 +647,6 @@ namespace Android.Support.V4.Widget
 {
     public class DrawerLayout : ViewGroup
     {
-        public const int LockModeUnlocked = 0, LockModeLockedClosed = 1, LockModeLockedOpen = 2;
         public class DrawerOpenedEventArgs : EventArgs { public DrawerOpenedEventArgs(Android.Views.View drawerView) { DrawerView = drawerView; } public Android.Views.View DrawerView { get; } }
         public class DrawerClosedEventArgs : EventArgs { public DrawerClosedEventArgs(Android.Views.View drawerView) { DrawerView = drawerView; } public Android.Views.View DrawerView { get; } }
         readonly HashSet<Android.Views.View> open = new HashSet<Android.Views.View>();
@@ -821,34 +661,10 @@ namespace Android.Support.V4.Widget
         internal override bool StandInChildShown(Android.Views.View child) => !StandInIsDrawer(child) || open.Contains(child);
         Android.Views.View Find(int gravity) => StandInChildren.FirstOrDefault(c => Side(c) == Side(gravity));
         public void OpenDrawer(int gravity) => OpenDrawer(Find(gravity));
-        public void OpenDrawer(GravityFlags gravity) => OpenDrawer((int)gravity);
         public void OpenDrawer(Android.Views.View drawer) { if (drawer == null || !open.Add(drawer)) return; Device.Dirty(); DrawerOpened?.Invoke(this, new DrawerOpenedEventArgs(drawer)); }
         public void CloseDrawer(int gravity) => CloseDrawer(Find(gravity));
-        public void CloseDrawer(GravityFlags gravity) => CloseDrawer((int)gravity);
         public void CloseDrawer(Android.Views.View drawer) { if (drawer == null || !open.Remove(drawer)) return; Device.Dirty(); DrawerClosed?.Invoke(this, new DrawerClosedEventArgs(drawer)); }
-        public void CloseDrawers() { foreach (var d in open.ToList()) CloseDrawer(d); }
         public bool IsDrawerOpen(int gravity) { var d = Find(gravity); return d != null && open.Contains(d); }
-        public bool IsDrawerOpen(GravityFlags gravity) => IsDrawerOpen((int)gravity);
-        public bool IsDrawerOpen(Android.Views.View drawer) => open.Contains(drawer);
-        public void SetDrawerLockMode(int lockMode) { }
-        public void SetScrimColor(Color color) { }
-    }
-
-    public class NestedScrollView : FrameLayout
-    {
-        public NestedScrollView(Context context) : base(context) { }
-        public NestedScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public bool FullScroll(FocusSearchDirection direction) => true;
-        public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
-    }
-
-    public class SwipeRefreshLayout : ViewGroup
-    {
-        public SwipeRefreshLayout(Context context) : base(context) { }
-        public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public bool Refreshing { get; set; }
-        public event EventHandler Refresh;
-        public void StandInRefresh() { Refreshing = true; Refresh?.Invoke(this, EventArgs.Empty); }
     }
 }
 
@@ -859,37 +675,14 @@ namespace Android.Support.V7.App
         internal ActionBar(AppCompatActivity activity) { Activity = activity; }
         internal readonly AppCompatActivity Activity;
         public string Title { get; set; }
-        public string Subtitle { get; set; }
-        public void SetTitle(int resId) => Title = Activity.Resources.GetString(resId);
-        public bool IsShowing { get; private set; } = true;
-        public void Hide() => IsShowing = false;
-        public void Show() => IsShowing = true;
-        internal bool StandInHomeAsUp;
-        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { StandInHomeAsUp = showHomeAsUp; Activity.StandInToolbar?.StandInRefreshNavigation(); }
-        public void SetHomeButtonEnabled(bool enabled) { }
-        public void SetDisplayShowHomeEnabled(bool showHome) { }
-        public void SetDisplayShowTitleEnabled(bool showTitle) { }
-        public void SetDisplayShowCustomEnabled(bool showCustom) { }
-        public void SetDisplayUseLogoEnabled(bool useLogo) { }
-        public void SetHomeAsUpIndicator(int resId) { }
-        public void SetHomeAsUpIndicator(Drawable indicator) { }
-        public void SetIcon(int resId) { }
-        public void SetLogo(int resId) { }
-        public void SetBackgroundDrawable(Drawable d) { }
-        public Android.Views.View CustomView { get; private set; }
-        public void SetCustomView(Android.Views.View view) => CustomView = view;
-        public void SetCustomView(int resId) => CustomView = LayoutInflater.From(Activity).Inflate(resId, null, false);
-        public float Elevation { get; set; }
     }
 
     public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
     {
         ActionBar actionBar;
-        internal Android.Support.V7.Widget.Toolbar StandInToolbar;
         public AppCompatActivity() { }
         public AppCompatActivity(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public ActionBar SupportActionBar => actionBar ?? (actionBar = new ActionBar(this));
-        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) { StandInToolbar = toolbar; if (toolbar != null) { toolbar.StandInActivity = this; toolbar.StandInRefreshNavigation(); } }
         public virtual bool OnSupportNavigateUp() { Finish(); return true; }
         public override void SetContentView(int layoutResID) => base.SetContentView(layoutResID);
         /// <summary>What the toolbar's up button does: OnOptionsItemSelected(android.R.id.home), else OnSupportNavigateUp.</summary>
@@ -901,7 +694,6 @@ namespace Android.Support.V7.App
 
     public class AppCompatDialog : Android.App.Dialog
     {
-        public AppCompatDialog(Context context) : base(context) { }
         public AppCompatDialog(Context context, int theme) : base(context) { }
     }
 
@@ -915,42 +707,15 @@ namespace Android.Support.V7.App
     public class AlertDialog : Android.App.Dialog
     {
         protected internal AlertDialog(Context context) : base(context) { StandInIsAlert = true; }
-        protected AlertDialog(Context context, int themeResId) : this(context) { }
-        public void SetMessage(string message) { StandInMessage = message; StandInRefresh(); }
-        public void SetView(Android.Views.View view) { StandInCustomView = view; StandInRefresh(); }
-        public void SetIcon(int resId) { }
-        public void SetButton(int whichButton, string text, IDialogInterfaceOnClickListener listener) => StandInSetButton(whichButton, text, null, listener);
-        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => StandInSetButton(whichButton, text, handler, null);
-        public Button GetButton(int whichButton) => StandInGetButton(whichButton);
 
         public class Builder : Java.Lang.Object
         {
             readonly Context context;
             readonly AlertDialog dialog;
             public Builder(Context context) { this.context = context; dialog = new AlertDialog(context); }
-            public Builder(Context context, int themeResId) : this(context) { }
-            public Context Context => context;
-            string S(int id) => context.Resources.GetString(id);
-            public Builder SetTitle(string title) { dialog.StandInTitle = title; return this; }
-            public Builder SetTitle(int titleId) => SetTitle(S(titleId));
-            public Builder SetMessage(string message) { dialog.StandInMessage = message; return this; }
-            public Builder SetMessage(int messageId) => SetMessage(S(messageId));
-            public Builder SetIcon(int iconId) => this;
             public Builder SetView(Android.Views.View view) { dialog.StandInCustomView = view; return this; }
-            public Builder SetView(int layoutResId) { dialog.StandInCustomView = new LayoutInflater(context).Inflate(layoutResId, null, false); return this; }
             public Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.StandInButtons[-1] = (text, handler, null); return this; }
-            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(S(textId), handler);
-            public Builder SetPositiveButton(string text, IDialogInterfaceOnClickListener listener) { dialog.StandInButtons[-1] = (text, null, listener); return this; }
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.StandInButtons[-2] = (text, handler, null); return this; }
-            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(S(textId), handler);
-            public Builder SetNegativeButton(string text, IDialogInterfaceOnClickListener listener) { dialog.StandInButtons[-2] = (text, null, listener); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.StandInButtons[-3] = (text, handler, null); return this; }
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { dialog.StandInItems = items; dialog.StandInItemsHandler = handler; return this; }
-            public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { dialog.SetOnDismissListener(listener); return this; }
-            public Builder SetOnCancelListener(IDialogInterfaceOnCancelListener listener) { dialog.SetOnCancelListener(listener); return this; }
             public AlertDialog Create() => dialog;
-            public AlertDialog Show() { dialog.Show(); return dialog; }
         }
     }
 }
@@ -962,7 +727,6 @@ namespace Android.Support.V7.Widget
     {
         public const int NoPosition = -1;
         public const long NoId = -1;
-        public const int Vertical = 1, Horizontal = 0;
 
         public abstract class Adapter : Java.Lang.Object
         {
@@ -974,21 +738,11 @@ namespace Android.Support.V7.Widget
             public virtual void OnBindViewHolder(ViewHolder holder, int position, IList<Java.Lang.Object> payloads) => OnBindViewHolder(holder, position);
             public virtual int GetItemViewType(int position) => 0;
             public virtual long GetItemId(int position) => NoId;
-            public bool HasStableIds { get; set; }
             public virtual void OnAttachedToRecyclerView(RecyclerView recyclerView) { }
             public virtual void OnDetachedFromRecyclerView(RecyclerView recyclerView) { }
             public virtual void OnViewRecycled(Java.Lang.Object holder) { }
-            public virtual void OnViewAttachedToWindow(Java.Lang.Object holder) { }
             void Changed() { foreach (var r in StandInViews) r.StandInNeedsPopulate = true; Device.Dirty(); }
             public void NotifyDataSetChanged() => Changed();
-            public void NotifyItemChanged(int position) => Changed();
-            public void NotifyItemChanged(int position, Java.Lang.Object payload) => Changed();
-            public void NotifyItemInserted(int position) => Changed();
-            public void NotifyItemRemoved(int position) => Changed();
-            public void NotifyItemMoved(int fromPosition, int toPosition) => Changed();
-            public void NotifyItemRangeChanged(int positionStart, int itemCount) => Changed();
-            public void NotifyItemRangeInserted(int positionStart, int itemCount) => Changed();
-            public void NotifyItemRangeRemoved(int positionStart, int itemCount) => Changed();
         }
 
         public abstract class ViewHolder : Java.Lang.Object
@@ -1000,32 +754,12 @@ namespace Android.Support.V7.Widget
                 ItemView = itemView ?? throw new Java.Lang.IllegalArgumentException("itemView may not be null");
             }
             public Android.Views.View ItemView { get; }
-            public int AdapterPosition => StandInPosition;
-            public int LayoutPosition => StandInPosition;
-            public int Position => StandInPosition;
-            public int OldPosition => NoPosition;
-            public int ItemViewType => StandInViewType;
             public long ItemId { get; internal set; } = NoId;
-            public bool IsRecyclable { get; private set; } = true;
-            public void SetIsRecyclable(bool recyclable) => IsRecyclable = recyclable;
         }
 
         public abstract class LayoutManager : Java.Lang.Object
         {
             internal RecyclerView StandInView;
-            public int ItemCount => StandInView?.GetAdapter()?.ItemCount ?? 0;
-            public int ChildCount => StandInView?.ChildCount ?? 0;
-            public Android.Views.View GetChildAt(int index) => StandInView?.GetChildAt(index);
-            public virtual void ScrollToPosition(int position) { }
-            public Android.Views.View FindViewByPosition(int position) => StandInView?.FindViewHolderForAdapterPosition(position)?.ItemView;
-        }
-
-        public abstract class ItemDecoration : Java.Lang.Object { }
-        public abstract class ItemAnimator : Java.Lang.Object { }
-        public abstract class OnScrollListener : Java.Lang.Object
-        {
-            public virtual void OnScrolled(RecyclerView recyclerView, int dx, int dy) { }
-            public virtual void OnScrollStateChanged(RecyclerView recyclerView, int newState) { }
         }
 
         Adapter adapter;
@@ -1035,7 +769,6 @@ namespace Android.Support.V7.Widget
 
         public RecyclerView(Context context) : base(context) { }
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public RecyclerView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs) { }
         protected RecyclerView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public virtual void SetAdapter(Adapter adapter)
@@ -1047,22 +780,7 @@ namespace Android.Support.V7.Widget
             if (adapter != null) { adapter.StandInViews.Add(this); adapter.OnAttachedToRecyclerView(this); }
             StandInNeedsPopulate = true; Device.Dirty();
         }
-        public Adapter GetAdapter() => adapter;
         public void SetLayoutManager(LayoutManager layout) { this.layout = layout; if (layout != null) layout.StandInView = this; StandInNeedsPopulate = true; Device.Dirty(); }
-        public LayoutManager GetLayoutManager() => layout;
-        public void SetHasFixedSize(bool hasFixedSize) { }
-        public void SetItemAnimator(ItemAnimator animator) { }
-        public void AddItemDecoration(ItemDecoration decor) { }
-        public void AddOnScrollListener(OnScrollListener listener) { }
-        public void RemoveOnScrollListener(OnScrollListener listener) { }
-        public bool NestedScrollingEnabled { get; set; } = true;
-        public void ScrollToPosition(int position) { }
-        public void SmoothScrollToPosition(int position) { }
-        public int GetChildAdapterPosition(Android.Views.View child) => GetChildViewHolder(child)?.AdapterPosition ?? NoPosition;
-        public int GetChildLayoutPosition(Android.Views.View child) => GetChildAdapterPosition(child);
-        public ViewHolder GetChildViewHolder(Android.Views.View child) => holders.FirstOrDefault(h => h.ItemView == child);
-        public ViewHolder FindViewHolderForAdapterPosition(int position) => position >= 0 && position < holders.Count ? holders[position] : null;
-        public ViewHolder FindViewHolderForLayoutPosition(int position) => FindViewHolderForAdapterPosition(position);
         /// <summary>Stand-in only: the holders of the rows, in adapter order.</summary>
         public IList<ViewHolder> StandInHolders => holders.ToList();
 
@@ -1106,135 +824,19 @@ namespace Android.Support.V7.Widget
     {
         public const int Horizontal = 0, Vertical = 1;
         public LinearLayoutManager(Context context) { Orientation = Vertical; }
-        public LinearLayoutManager(Context context, int orientation, bool reverseLayout) { Orientation = orientation; ReverseLayout = reverseLayout; }
         public int Orientation { get; set; }
-        public bool ReverseLayout { get; set; }
-        public bool StackFromEnd { get; set; }
-        public int FindFirstVisibleItemPosition() => ItemCount > 0 ? 0 : RecyclerView.NoPosition;
-        public int FindFirstCompletelyVisibleItemPosition() => FindFirstVisibleItemPosition();
-        public int FindLastVisibleItemPosition() => ItemCount - 1;
-        public int FindLastCompletelyVisibleItemPosition() => ItemCount - 1;
-        public void ScrollToPositionWithOffset(int position, int offset) { }
-    }
-
-    public class GridLayoutManager : LinearLayoutManager
-    {
-        public GridLayoutManager(Context context, int spanCount) : base(context) { SpanCount = spanCount; }
-        public GridLayoutManager(Context context, int spanCount, int orientation, bool reverseLayout) : base(context, orientation, reverseLayout) { SpanCount = spanCount; }
-        public int SpanCount { get; set; }
     }
 
     public class Toolbar : ViewGroup
     {
-        public class NavigationClickEventArgs : EventArgs { public NavigationClickEventArgs(Android.Views.View view) { View = view; } public Android.Views.View View { get; } }
-        ImageButton nav;
-        Android.Views.View.IOnClickListener navListener;
         internal Android.Support.V7.App.AppCompatActivity StandInActivity;
         public Toolbar(Context context) : base(context) { }
-        public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-            if (StandInAttributes.TryGetValue("title", out var t)) title = Device.Res.ResolveText(t);
-        }
         string title;
         public string Title { get => StandInActivity?.SupportActionBar.Title ?? title; set { title = value; if (StandInActivity != null) StandInActivity.SupportActionBar.Title = value; Device.Dirty(); } }
-        public string Subtitle { get; set; }
-        public void SetTitle(int resId) => Title = Resources.GetString(resId);
-        public void SetSubtitle(int resId) => Subtitle = Resources.GetString(resId);
-        public void SetTitleTextColor(Color color) { }
-        public void SetSubtitleTextColor(Color color) { }
-        public void SetLogo(int resId) { }
-        public event EventHandler<NavigationClickEventArgs> NavigationClick;
-        public IMenu Menu { get; } = new StandInMenu();
-        public void InflateMenu(int resId) { }
-        public void SetNavigationIcon(int resId) { StandInHasIcon = resId != 0; StandInRefreshNavigation(); }
-        public void SetNavigationIcon(Drawable icon) { StandInHasIcon = icon != null; StandInRefreshNavigation(); }
-        public void SetNavigationOnClickListener(Android.Views.View.IOnClickListener listener) { navListener = listener; StandInRefreshNavigation(); }
-        public void SetContentInsetsAbsolute(int left, int right) { }
-        internal bool StandInHasIcon;
-        internal void StandInRefreshNavigation()
-        {
-            var want = StandInHasIcon || (StandInActivity != null && StandInActivity.SupportActionBar.StandInHomeAsUp);
-            if (want && nav == null)
-            {
-                nav = new ImageButton(Context) { StandInIdName = "up" };
-                nav.Click += (s, e) =>
-                {
-                    if (navListener != null) navListener.OnClick(nav);
-                    else if (NavigationClick != null) NavigationClick(this, new NavigationClickEventArgs(nav));
-                    else StandInActivity?.StandInNavigateUp();
-                };
-                AddView(nav, 0);
-            }
-            else if (!want && nav != null) { RemoveView(nav); nav = null; }
-        }
     }
 
     public class PopupMenu : Java.Lang.Object
     {
-        public class MenuItemClickEventArgs : EventArgs { public MenuItemClickEventArgs(bool handled, IMenuItem item) { Handled = handled; Item = item; } public bool Handled { get; set; } public IMenuItem Item { get; } }
-        public PopupMenu(Context context, Android.Views.View anchor) { }
-        public IMenu Menu { get; } = new StandInMenu();
-        public MenuInflater MenuInflater => new MenuInflater();
-        public void Inflate(int menuRes) { }
-        public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
-        /// <summary>Stand-in only: the user picks a menu item.</summary>
-        public void StandInClick(IMenuItem item) => MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(true, item));
-        public void Show() { }
-        public void Dismiss() { }
-    }
-
-    public class CardView : FrameLayout
-    {
-        public CardView(Context context) : base(context) { }
-        public CardView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public float Radius { get; set; }
-        public float CardElevation { get; set; }
-        public void SetCardBackgroundColor(Color color) { }
-        public bool UseCompatPadding { get; set; }
-    }
-
-    public class SwitchCompat : CompoundButton
-    {
-        public SwitchCompat(Context context) : base(context) { }
-        public SwitchCompat(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public SwitchCompat(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-        public void SetTrackResource(int resId) { }
-        public void SetThumbResource(int resId) { }
-        public bool ShowText { get; set; }
-    }
-
-    public class AppCompatTextView : TextView
-    {
-        public AppCompatTextView(Context context) : base(context) { }
-        public AppCompatTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public AppCompatTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-        protected AppCompatTextView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-    public class AppCompatEditText : EditText
-    {
-        public AppCompatEditText(Context context) : base(context) { }
-        public AppCompatEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public AppCompatEditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-        protected AppCompatEditText(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-    public class AppCompatButton : Button
-    {
-        public AppCompatButton(Context context) : base(context) { }
-        public AppCompatButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public AppCompatButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-        protected AppCompatButton(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-    public class AppCompatImageView : ImageView
-    {
-        public AppCompatImageView(Context context) : base(context) { }
-        public AppCompatImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public AppCompatImageView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-    }
-    public class AppCompatCheckBox : CheckBox
-    {
-        public AppCompatCheckBox(Context context) : base(context) { }
-        public AppCompatCheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public AppCompatCheckBox(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
     }
 }
 
@@ -1244,46 +846,5 @@ namespace Android.Support.Design.Widget
     {
         public FloatingActionButton(Context context) : base(context) { }
         public FloatingActionButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public FloatingActionButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-        public void Show() => Visibility = ViewStates.Visible;
-        public void Hide() => Visibility = ViewStates.Gone;
-    }
-    public class CoordinatorLayout : ViewGroup
-    {
-        public CoordinatorLayout(Context context) : base(context) { }
-        public CoordinatorLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-    public class AppBarLayout : LinearLayout
-    {
-        public AppBarLayout(Context context) : base(context) { }
-        public AppBarLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public void SetExpanded(bool expanded) { }
-    }
-    public class TextInputLayout : LinearLayout
-    {
-        public TextInputLayout(Context context) : base(context) { }
-        public TextInputLayout(Context context, IAttributeSet attrs) : base(context, attrs) { if (StandInAttributes.TryGetValue("hint", out var h)) Hint = Device.Res.ResolveText(h); }
-        public string Hint { get; set; }
-        public string Error { get; set; }
-        public bool ErrorEnabled { get; set; }
-        public bool HintEnabled { get; set; } = true;
-        public EditText EditText => StandInDescendants().OfType<EditText>().FirstOrDefault();
-    }
-    public class TextInputEditText : EditText
-    {
-        public TextInputEditText(Context context) : base(context) { }
-        public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public TextInputEditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-    }
-    public class Snackbar : Java.Lang.Object
-    {
-        public const int LengthShort = -1, LengthLong = 0, LengthIndefinite = -2;
-        string text;
-        Snackbar(string text) { this.text = text; }
-        public static Snackbar Make(Android.Views.View view, string text, int duration) => new Snackbar(text);
-        public static Snackbar Make(Android.Views.View view, int resId, int duration) => new Snackbar(Device.Resources.GetString(resId));
-        public Snackbar SetAction(string text, Action<Android.Views.View> clickHandler) => this;
-        public void Show() => Device.AddToast(text);
-        public void Dismiss() { }
     }
 }

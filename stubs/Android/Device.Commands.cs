@@ -328,7 +328,6 @@ namespace Android.StandIn
             Pump();
             return true;
         }
-        public static bool FingerprintListening => fingerprints.Any(x => x.cancel == null || !x.cancel.IsCanceled);
 
         /// <summary>Opens notification N of the active ones (its content intent is sent; auto-cancel ones go away).</summary>
         public static void OpenNotification(int index)

@@ -191,7 +191,6 @@ namespace Android.StandIn
 
         // ---- names and ids
         internal string NameOf(int id) => byId.TryGetValue(id, out var v) ? v.name : null;
-        internal string KindOf(int id) => byId.TryGetValue(id, out var v) ? v.kind : null;
         internal string IdName(int id) => byId.TryGetValue(id, out var v) && v.kind == "id" ? v.name : null;
         internal int IdOf(string kind, string name, bool framework = false)
             => byName.TryGetValue(framework ? "android:" + kind : kind, out var d) && d.TryGetValue(name, out var id) ? id : 0;
@@ -261,14 +260,6 @@ namespace Android.StandIn
             }
             throw new Android.Content.Res.Resources.NotFoundException("Drawable resource ID #0x" + id.ToString("x"));
         }
-        internal Stream OpenRaw(int id)
-        {
-            var name = NameOf(id) ?? throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + id.ToString("x"));
-            var dir = System.IO.Path.Combine(Folder ?? "", "raw");
-            var f = Directory.Exists(dir) ? Directory.GetFiles(dir, name + ".*").FirstOrDefault() : null;
-            if (f == null) throw new Android.Content.Res.Resources.NotFoundException("raw/" + name);
-            return File.OpenRead(f);
-        }
 
         /// <summary>A literal, or @string/name, @android:string/name.</summary>
         internal string ResolveText(string raw)
@@ -311,40 +302,6 @@ namespace Android.StandIn
                 case "mm": return v * m.Xdpi / 25.4f;
                 default: return v;
             }
-        }
-
-        /// <summary>java.util.Formatter for the common conversions (%s %d %f %x %c %b %n %%, argument indexes, flags, width, precision).</summary>
-        static readonly Regex FormatRx = new Regex(@"%(\d+\$)?([-#+ 0,(]*)(\d+)?(\.\d+)?([a-zA-Z%])");
-        internal string Format(string format, Java.Lang.Object[] args)
-        {
-            if (format == null) return null;
-            var values = (args ?? new Java.Lang.Object[0]).Select(a => a?.StandInValue).ToArray();
-            int next = 0;
-            return FormatRx.Replace(format, m =>
-            {
-                var conv = m.Groups[5].Value;
-                if (conv == "%") return "%";
-                if (conv == "n") return "\n";
-                int idx = m.Groups[1].Success ? int.Parse(m.Groups[1].Value.TrimEnd('$')) - 1 : next++;
-                if (idx < 0 || idx >= values.Length) throw new Java.Lang.Exception("java.util.MissingFormatArgumentException: Format specifier '" + m.Value + "'");
-                var v = values[idx];
-                var flags = m.Groups[2].Value;
-                var width = m.Groups[3].Success ? int.Parse(m.Groups[3].Value) : 0;
-                var prec = m.Groups[4].Success ? int.Parse(m.Groups[4].Value.Substring(1)) : -1;
-                string s;
-                switch (char.ToLowerInvariant(conv[0]))
-                {
-                    case 'd': s = Convert.ToInt64(v, CultureInfo.InvariantCulture).ToString(flags.Contains(",") ? "#,0" : "0", CultureInfo.InvariantCulture); if (flags.Contains("+") && !s.StartsWith("-")) s = "+" + s; break;
-                    case 'f': s = Convert.ToDouble(v, CultureInfo.InvariantCulture).ToString((flags.Contains(",") ? "#,0." : "0.") + new string('0', prec < 0 ? 6 : prec), CultureInfo.InvariantCulture).TrimEnd('.'); break;
-                    case 'x': s = Convert.ToInt64(v, CultureInfo.InvariantCulture).ToString("x", CultureInfo.InvariantCulture); break;
-                    case 'c': s = v is char ch ? ch.ToString() : Convert.ToChar(Convert.ToInt32(v, CultureInfo.InvariantCulture)).ToString(); break;
-                    case 'b': s = v == null ? "false" : v is bool b ? (b ? "true" : "false") : "true"; break;
-                    default: s = v == null ? "null" : v is bool bb ? (bb ? "true" : "false") : Convert.ToString(v, CultureInfo.InvariantCulture); if (prec >= 0 && s.Length > prec) s = s.Substring(0, prec); break;
-                }
-                if (char.IsUpper(conv[0])) s = s.ToUpperInvariant();
-                if (s.Length < width) s = flags.Contains("-") ? s.PadRight(width) : flags.Contains("0") && "dfx".Contains(char.ToLowerInvariant(conv[0])) ? (s.StartsWith("-") ? "-" + s.Substring(1).PadLeft(width - 1, '0') : s.PadLeft(width, '0')) : s.PadLeft(width);
-                return s;
-            });
         }
 
         // ---- styleables: Resource.Styleable.X (int[]) and X_attr (index) fields

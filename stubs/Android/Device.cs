@@ -77,7 +77,6 @@ namespace Android.StandIn
         internal static Android.Content.Res.Resources Resources = new Android.Content.Res.Resources();
         internal static PackageManager PackageManager = new PackageManager();
         internal static ContentResolver ContentResolver = new ContentResolver();
-        internal static Android.Content.Res.AssetManager Assets = new Android.Content.Res.AssetManager();
         internal static string AssetsFolder;
         internal static string PackageName = "app";
         internal static string VersionName = "1.0";
@@ -107,10 +106,7 @@ namespace Android.StandIn
 
         /// <summary>Raised just before an activity's OnCreate (after AttachBaseContext); for the MvvmCross glue.</summary>
         public static event Action<Activity> ActivityCreating;
-
-        public static IReadOnlyList<Activity> Activities => stack.ToList();
         public static Activity TopActivity => stack.LastOrDefault(a => !a.StandInFinishing) ?? stack.LastOrDefault();
-        public static IReadOnlyList<Dialog> Dialogs => dialogs.ToList();
         public static Dialog TopDialog { get { var top = TopActivity; return dialogs.LastOrDefault(d => d.StandInOwner == top || d.StandInOwner == null); } }
         public static IReadOnlyList<string> Toasts { get { lock (toasts) return toasts.ToList(); } }
         public static IReadOnlyList<StandInShare> Shares => shares.ToList();
@@ -121,7 +117,6 @@ namespace Android.StandIn
         /// <summary>Exceptions thrown by the app's code (in posted work, lifecycle calls or command handlers).</summary>
         public static IReadOnlyList<Exception> Errors { get { lock (errors) return errors.ToList(); } }
         public static IReadOnlyList<string> Warnings => warnings.ToList();
-        public static bool IsKeyboardShown => KeyboardShown;
 
         // ------------------------------------------------------------------ boot
         /// <summary>Resets the whole device and points it at the app and its data folder (HOME = DATA/files).</summary>
@@ -186,7 +181,6 @@ namespace Android.StandIn
 
         static IEnumerable<Type> AppTypes() { try { return App.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } }
         static Type LauncherActivity() => AppTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && !t.IsAbstract && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
-        internal static Intent LaunchIntent() { var t = LauncherActivity(); return t == null ? null : new Intent(Intent.ActionMain).SetClass(Application, t).AddFlags(ActivityFlags.NewTask); }
 
         internal static string JavaNameOf(Type t)
         {
@@ -256,7 +250,6 @@ namespace Android.StandIn
         }
 
         sealed class StandInWindowManager : Java.Lang.Object, IWindowManager { public Display DefaultDisplay => new Display(); }
-        internal static IWindowManager WindowManager => (IWindowManager)GetSystemService(Context.WindowService);
         internal static Java.Lang.Object GetSystemService(string name)
         {
             if (services.TryGetValue(name ?? "", out var s)) return s;
@@ -311,10 +304,6 @@ namespace Android.StandIn
             lock (q.Lock) { q.Items.Add((q.Clock + Math.Max(0, delay), q.Seq++, a, owner, token)); Monitor.PulseAll(q.Lock); }
         }
         internal static void Post(Action action, long delayMillis, object owner, object token = null) { if (action != null) Enqueue(queue, action, delayMillis, owner, token); }
-        internal static void RemovePosts(object owner, object token)
-        {
-            lock (queue.Lock) queue.Items.RemoveAll(i => i.owner == owner && (token == null || i.token == token));
-        }
         internal static void RunOnUiThread(Action action)
         {
             if (Thread.CurrentThread == uiThread) action(); else Post(action, 0, null);
@@ -368,8 +357,6 @@ namespace Android.StandIn
         internal static void Drain() { for (int i = 0; i < 10000 && RunOne(); i++) { } }
 
         // ------------------------------------------------------------------ activities
-        internal static bool StandInIsTaskRoot(Activity a) => stack.FirstOrDefault() == a;
-
         internal static void StartActivity(Context from, Intent intent, int requestCode, object unused)
         {
             Require();
@@ -417,13 +404,6 @@ namespace Android.StandIn
             var p = pattern.Split('/'); var t = type.Split('/');
             return p[0] == t[0] && (p.Length < 2 || p[1] == "*" || (t.Length > 1 && p[1] == t[1]));
         }
-        internal static ComponentName ResolveActivityName(Intent intent)
-        {
-            var t = Resolve(intent);
-            if (t != null) return new ComponentName(Application, t);
-            return ExternalHandles(intent) ? new ComponentName("com.standin.apps", intent.Action ?? "app") : null;
-        }
-        static bool ExternalHandles(Intent intent) => intent.Action != null;
         internal static IList<ResolveInfo> QueryIntentActivities(Intent intent)
         {
             var list = new List<ResolveInfo>();
@@ -574,25 +554,6 @@ namespace Android.StandIn
             if (a.StandInState != Activity.State.Destroyed && a.StandInState != Activity.State.Initial) { a.StandInState = Activity.State.Destroyed; AppCall(a.StandInDestroy); }
             pendingResults.Remove(a);
         }
-        internal static void FinishAffinity(Activity a)
-        {
-            foreach (var x in stack.Take(stack.IndexOf(a) + 1).ToList()) FinishActivity(x);
-        }
-        internal static void MoveTaskToBack() { }
-        internal static void Recreate(Activity a)
-        {
-            Post(() =>
-            {
-                if (!stack.Contains(a)) return;
-                var intent = a.Intent; var idx = stack.IndexOf(a);
-                Destroy(a); stack.Remove(a);
-                var n = (Activity)Activator.CreateInstance(a.GetType());
-                n.Intent = intent; n.StandInRequestCode = a.StandInRequestCode; n.StandInResultTo = a.StandInResultTo;
-                stack.Insert(idx, n);
-                AppCall(() => { n.StandInAttachBaseContext(BaseContext); ActivityCreating?.Invoke(n); n.StandInState = Activity.State.Created; n.StandInCreate(null); n.StandInState = Activity.State.Started; n.StandInStart(); });
-                if (TopActivity == n) Resume(n);
-            }, 0, null);
-        }
 
         /// <summary>An intent no app activity handles: the device's own apps (camera, gallery, mail/share) take it.</summary>
         static void External(Activity caller, Intent intent, int requestCode, string chooserTitle)
@@ -650,7 +611,6 @@ namespace Android.StandIn
         }
         internal static void DismissDialog(Dialog d) { dialogs.Remove(d); Dirty(); }
         static void DismissDialogsOf(Activity a) { foreach (var d in dialogs.Where(x => x.StandInOwner == a).ToList()) AppCall(d.Dismiss); dialogs.RemoveAll(x => x.StandInOwner == a); }
-        internal static void AddToast(string text) { lock (toasts) toasts.Add(text ?? ""); }
 
         // ------------------------------------------------------------------ notifications, pending intents, alarms, broadcasts
         internal static void PostNotification(string tag, int id, Notification n)
@@ -658,7 +618,6 @@ namespace Android.StandIn
             foreach (var old in notifications.Where(x => x.Active && x.Tag == tag && x.Id == id)) old.Active = false;
             notifications.Add(new StandInNotification { Tag = tag, Id = id, Notification = n });
         }
-        internal static void CancelNotification(string tag, int id) { foreach (var x in notifications.Where(x => x.Active && x.Tag == tag && x.Id == id)) x.Active = false; }
         internal static void CancelAllNotifications() { foreach (var x in notifications) x.Active = false; }
 
         static string Key(PendingIntent.Kind kind, int requestCode, Intent i)
@@ -706,9 +665,6 @@ namespace Android.StandIn
             var n = alarms.RemoveAll(a => Key(a.Operation) == key);
             if (log && n > 0) alarmLog.Add("alarm cancelled: " + (op.StandInIntent.Component?.ClassName ?? op.StandInIntent.Action));
         }
-
-        internal static void RegisterReceiver(BroadcastReceiver r, IntentFilter f) => receivers.Add((r, f));
-        internal static void UnregisterReceiver(BroadcastReceiver r) => receivers.RemoveAll(x => x.r == r);
         internal static void SendBroadcast(Context from, Intent intent)
         {
             var copy = new Intent(intent);

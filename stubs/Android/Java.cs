@@ -16,24 +16,8 @@ namespace Java.Lang
         protected virtual void Dispose(bool disposing) { }
         // As in Xamarin: plain values convert to Java objects (for params Java.Lang.Object[] format arguments etc.).
         public static implicit operator Object(string value) => value == null ? null : new String(value);
-        public static implicit operator Object(int value) => new Boxed(value);
-        public static implicit operator Object(long value) => new Boxed(value);
-        public static implicit operator Object(bool value) => new Boxed(value);
-        public static implicit operator Object(double value) => new Boxed(value);
-        public static implicit operator Object(float value) => new Boxed(value);
-        public static explicit operator string(Object value) => value?.ToString();
-        public static explicit operator int(Object value) => Convert.ToInt32(((Boxed)value).Value);
-        public static explicit operator long(Object value) => Convert.ToInt64(((Boxed)value).Value);
-        public static explicit operator bool(Object value) => (bool)((Boxed)value).Value;
         /// <summary>Stand-in only: the plain value behind a converted Java object (or the object itself).</summary>
         public virtual object StandInValue => this;
-        sealed class Boxed : Object
-        {
-            internal readonly object Value;
-            internal Boxed(object value) { Value = value; }
-            public override object StandInValue => Value;
-            public override string ToString() => Convert.ToString(Value, CultureInfo.InvariantCulture).Replace("True", "true").Replace("False", "false");
-        }
     }
 
     public interface ICharSequence : IEnumerable<char>
@@ -54,43 +38,28 @@ namespace Java.Lang
         public override object StandInValue => value;
         public IEnumerator<char> GetEnumerator() => value.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => value.GetEnumerator();
-        public static implicit operator String(string s) => s == null ? null : new String(s);
     }
 
     public class Exception : System.Exception
     {
-        public Exception() { }
         public Exception(string message) : base(message) { }
-        public Exception(string message, System.Exception inner) : base(message, inner) { }
     }
 
     public class Integer : Object
     {
         readonly int value;
-        public Integer(int value) { this.value = value; }
-        public int IntValue() => value;
         public static int ParseInt(string s)
         {
             if (!int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var v))
                 throw new Java.Lang.NumberFormatException("For input string: \"" + s + "\"");
             return v;
         }
-        public static Integer ValueOf(int v) => new Integer(v);
         public override string ToString() => value.ToString(CultureInfo.InvariantCulture);
     }
 
     public class NumberFormatException : Exception
     {
         public NumberFormatException(string message) : base(message) { }
-    }
-
-    public interface IRunnable { void Run(); }
-
-    public class Runnable : Object, IRunnable
-    {
-        readonly Action action;
-        public Runnable(Action action) { this.action = action; }
-        public void Run() => action?.Invoke();
     }
 }
 
@@ -99,82 +68,36 @@ namespace Java.IO
     public class File : Java.Lang.Object
     {
         public File(string path) { Path = NormalizePath(path); }
-        public File(string parent, string child) { Path = System.IO.Path.Combine(NormalizePath(parent), child ?? ""); }
         public File(File parent, string child) { Path = System.IO.Path.Combine(parent?.Path ?? "", child ?? ""); }
         static string NormalizePath(string p) => p ?? "";
         public string Path { get; }
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-        public string CanonicalPath => AbsolutePath;
-        public string Name => System.IO.Path.GetFileName(Path.TrimEnd('/'));
-        public string Parent => System.IO.Path.GetDirectoryName(Path.TrimEnd('/'));
-        public File ParentFile => Parent == null ? null : new File(Parent);
-        public File AbsoluteFile => new File(AbsolutePath);
-        public bool IsDirectory => System.IO.Directory.Exists(Path);
-        public bool IsFile => System.IO.File.Exists(Path);
         public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
-        public bool CanRead() => Exists();
-        public long Length() => System.IO.File.Exists(Path) ? new System.IO.FileInfo(Path).Length : 0;
-        public long LastModified() => Exists() ? new DateTimeOffset(System.IO.File.GetLastWriteTimeUtc(Path)).ToUnixTimeMilliseconds() : 0;
-        public bool Mkdir() { if (Exists()) return false; System.IO.Directory.CreateDirectory(Path); return true; }
-        public bool Mkdirs() => Mkdir();
-        public bool CreateNewFile()
-        {
-            if (Exists()) return false;
-            var dir = System.IO.Path.GetDirectoryName(AbsolutePath);
-            if (!System.IO.Directory.Exists(dir)) throw new IOException("No such file or directory: " + Path);
-            System.IO.File.WriteAllBytes(Path, new byte[0]); return true;
-        }
         public bool Delete()
         {
             if (System.IO.File.Exists(Path)) { System.IO.File.Delete(Path); return true; }
             if (System.IO.Directory.Exists(Path) && System.IO.Directory.GetFileSystemEntries(Path).Length == 0) { System.IO.Directory.Delete(Path); return true; }
             return false;
         }
-        public bool RenameTo(File dest)
-        {
-            if (System.IO.File.Exists(Path)) { System.IO.File.Move(Path, dest.Path, true); return true; }
-            if (System.IO.Directory.Exists(Path)) { System.IO.Directory.Move(Path, dest.Path); return true; }
-            return false;
-        }
         public bool SetReadable(bool readable, bool ownerOnly) => Exists();
-        public bool SetReadable(bool readable) => Exists();
-        public bool SetWritable(bool writable, bool ownerOnly) => Exists();
-        public File[] ListFiles()
-        {
-            if (!System.IO.Directory.Exists(Path)) return null;
-            var list = new List<File>();
-            foreach (var e in System.IO.Directory.GetFileSystemEntries(Path)) list.Add(new File(e));
-            list.Sort((a, b) => string.CompareOrdinal(a.Path, b.Path));
-            return list.ToArray();
-        }
-        public string[] List()
-        {
-            var files = ListFiles(); if (files == null) return null;
-            return Array.ConvertAll(files, f => f.Name);
-        }
         public override string ToString() => Path;
     }
 
     public class FileDescriptor : Java.Lang.Object
     {
-        public FileDescriptor() { }
         internal FileDescriptor(string path) { StandInPath = path; }
         /// <summary>Stand-in only: the file this descriptor is open on.</summary>
         public string StandInPath { get; }
-        public bool Valid() => StandInPath != null;
     }
 
     public class IOException : Java.Lang.Exception
     {
-        public IOException() { }
         public IOException(string message) : base(message) { }
     }
 
     public abstract class OutputStream : Java.Lang.Object
     {
-        public virtual void Write(byte[] buffer) => Write(buffer, 0, buffer.Length);
         public abstract void Write(byte[] buffer, int offset, int count);
-        public virtual void Write(int b) => Write(new[] { (byte)b }, 0, 1);
         public virtual void Flush() { }
         public virtual void Close() { }
     }
@@ -187,8 +110,6 @@ namespace Java.IO
             if (fd?.StandInPath == null) throw new IOException("invalid file descriptor");
             stream = new System.IO.FileStream(fd.StandInPath, System.IO.FileMode.Append, System.IO.FileAccess.Write);
         }
-        public FileOutputStream(string path) : this(new File(path)) { }
-        public FileOutputStream(File file) { stream = new System.IO.FileStream(file.Path, System.IO.FileMode.Create, System.IO.FileAccess.Write); }
         public override void Write(byte[] buffer, int offset, int count) { stream.Write(buffer, offset, count); stream.Flush(); }
         public override void Flush() => stream.Flush();
         public override void Close() => stream.Dispose();
@@ -209,16 +130,10 @@ namespace Java.Util
         internal readonly TimeZoneInfo Info;
         TimeZone(TimeZoneInfo info) { Info = info; }
         public static TimeZone Default => new TimeZone(TimeZoneInfo.Local);
-        public static TimeZone GetTimeZone(string id)
-        {
-            try { return new TimeZone(TimeZoneInfo.FindSystemTimeZoneById(id)); } catch { return new TimeZone(TimeZoneInfo.Utc); }
-        }
-        public string ID => Info.Id;
     }
 
     public class Date : Java.Lang.Object
     {
-        public Date() { Time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); }
         public Date(long millis) { Time = millis; }
         /// <summary>Milliseconds since 1970-01-01 UTC.</summary>
         public long Time { get; set; }
@@ -233,14 +148,11 @@ namespace Java.Util
         Calendar(TimeZoneInfo zone) { this.zone = zone; local = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, zone); local = DateTime.SpecifyKind(local, DateTimeKind.Unspecified); }
         public static Calendar Instance => new Calendar(TimeZoneInfo.Local);
         public static Calendar GetInstance(TimeZone zone) => new Calendar(zone?.Info ?? TimeZoneInfo.Local);
-        public static Calendar GetInstance() => Instance;
         public long TimeInMillis
         {
             get => new DateTimeOffset(TimeZoneInfo.ConvertTimeToUtc(local, zone), TimeSpan.Zero).ToUnixTimeMilliseconds();
             set => local = DateTime.SpecifyKind(TimeZoneInfo.ConvertTimeFromUtc(DateTimeOffset.FromUnixTimeMilliseconds(value).UtcDateTime, zone), DateTimeKind.Unspecified);
         }
-        public Date Time { get => new Date(TimeInMillis); set => TimeInMillis = value.Time; }
-        public TimeZone TimeZone => TimeZone.GetTimeZone(zone.Id);
         public int Get(CalendarField field)
         {
             switch (field)
@@ -263,7 +175,6 @@ namespace Java.Util
             }
             return 0;
         }
-        public int Get(int field) => Get((CalendarField)field);
         public void Set(CalendarField field, int value)
         {
             var d = local;
@@ -282,51 +193,20 @@ namespace Java.Util
                 case CalendarField.AmPm: if ((d.Hour >= 12 ? 1 : 0) != value) local = d.AddHours(value == 1 ? 12 : -12); break;
             }
         }
-        public void Set(int field, int value) => Set((CalendarField)field, value);
-        public void Set(int year, int month, int date) => local = Make(year, month, date, local.Hour, local.Minute, local.Second, local.Millisecond);
-        public void Set(int year, int month, int date, int hourOfDay, int minute) => local = Make(year, month, date, hourOfDay, minute, local.Second, local.Millisecond);
         public void Set(int year, int month, int date, int hourOfDay, int minute, int second) => local = Make(year, month, date, hourOfDay, minute, second, local.Millisecond);
-        public void Add(CalendarField field, int amount)
-        {
-            switch (field)
-            {
-                case CalendarField.Year: local = local.AddYears(amount); break;
-                case CalendarField.Month: local = local.AddMonths(amount); break;
-                case CalendarField.Date: case CalendarField.DayOfYear: case CalendarField.DayOfWeek: local = local.AddDays(amount); break;
-                case CalendarField.WeekOfYear: case CalendarField.WeekOfMonth: local = local.AddDays(7 * amount); break;
-                case CalendarField.Hour: case CalendarField.HourOfDay: local = local.AddHours(amount); break;
-                case CalendarField.Minute: local = local.AddMinutes(amount); break;
-                case CalendarField.Second: local = local.AddSeconds(amount); break;
-                case CalendarField.Millisecond: local = local.AddMilliseconds(amount); break;
-            }
-        }
-        public void Add(int field, int amount) => Add((CalendarField)field, amount);
         // lenient like Java: month/day overflow rolls over
         static DateTime Make(int year, int month0, int day, int hour, int minute, int second, int ms)
             => new DateTime(year, 1, 1).AddMonths(month0).AddDays(day - 1).AddHours(hour).AddMinutes(minute).AddSeconds(second).AddMilliseconds(ms);
-        public int GetActualMaximum(CalendarField field)
-            => field == CalendarField.Date ? DateTime.DaysInMonth(local.Year, local.Month) : field == CalendarField.DayOfYear ? (DateTime.IsLeapYear(local.Year) ? 366 : 365) : Get(field);
         public override string ToString() => local.ToString("o", CultureInfo.InvariantCulture);
     }
 
     public class Locale : Java.Lang.Object
     {
         static Locale defaultLocale = new Locale("en", "US");
-        public Locale(string language) : this(language, "") { }
         public Locale(string language, string country) { Language = language ?? ""; Country = country ?? ""; }
         public string Language { get; }
         public string Country { get; }
         public static Locale Default => defaultLocale;
-        public static void SetDefault(Locale locale) { if (locale != null) defaultLocale = locale; }
-        public static Locale English => new Locale("en");
-        public static Locale Us => new Locale("en", "US");
-        public string DisplayLanguage => Language;
-        public string ToLanguageTag() => Country.Length > 0 ? Language + "-" + Country : Language;
-        public static Locale ForLanguageTag(string tag)
-        {
-            var parts = (tag ?? "").Split('-', '_');
-            return new Locale(parts[0], parts.Length > 1 ? parts[1] : "");
-        }
         public override string ToString() => Country.Length > 0 ? Language + "_" + Country : Language;
         internal static void StandInReset() => defaultLocale = new Locale("en", "US");
     }

@@ -51,8 +51,6 @@ namespace Plugin.Permissions
 
     public static class CrossPermissions
     {
-        public static bool IsSupported => true;
-
         public static IPermissions Current => PermissionsImplementation.Current;
     }
 }

@@ -39,8 +39,6 @@ namespace Com.Tubb.Smrv
 
         public bool SwipeEnable { get; set; } = true;
 
-        public bool IsMenuOpen => _openMenu != null;
-
         public void SetSwipeListener(ISwipeSwitchListener listener)
         {
             _listener = listener;

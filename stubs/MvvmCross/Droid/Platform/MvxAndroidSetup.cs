@@ -51,9 +51,6 @@ namespace MvvmCross.Droid.Platform
         public virtual Assembly ExecutableAssembly => GetType().Assembly;
         public string ExecutableNamespace => GetType().Namespace;
 
-        // Kept for Setup classes that override it; the device's inflater finds the app's views by itself.
-        protected virtual IEnumerable<Assembly> AndroidViewAssemblies => new[] { typeof(Android.Views.View).Assembly };
-
         protected abstract MvxApplication CreateApp();
 
         protected virtual void InitializeFirstChance()
@@ -86,7 +83,6 @@ namespace MvvmCross.Droid.Platform
     }
 
     // Runs the app's Setup once per device boot: again when the device has booted since (a new Application object).
-    // Reset() (for the device host and tests) also forgets the setup and empties the IoC container.
     public static class MvxAndroidSetupSingleton
     {
         private static bool _initialized;
@@ -113,13 +109,6 @@ namespace MvvmCross.Droid.Platform
                 _initialized = false;
                 throw;
             }
-        }
-
-        public static void Reset()
-        {
-            _initialized = false;
-            _bootApplication = null;
-            Mvx.Reset();
         }
 
         private static Type FindSetupType(Assembly assembly)

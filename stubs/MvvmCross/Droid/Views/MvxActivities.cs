@@ -85,11 +85,6 @@ namespace MvvmCross.Droid.Support.V4
 {
     public class MvxFragmentActivity : Android.Support.V4.App.FragmentActivity, IMvxBindingContextOwner
     {
-        public MvxFragmentActivity()
-        {
-            BindingContext = new MvxBindingContext();
-        }
-
         public IMvxBindingContext BindingContext { get; set; }
 
         public IMvxViewModel ViewModel
