@@ -83,33 +83,8 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
 
 namespace MvvmCross.Droid.Support.V4
 {
-    public class MvxFragmentActivity : Android.Support.V4.App.FragmentActivity, IMvxBindingContextOwner
+    // Named by the app's BaseFragment (`Activity as MvxFragmentActivity`); none of the app's activities is one.
+    public class MvxFragmentActivity : Android.Support.V4.App.FragmentActivity
     {
-        public IMvxBindingContext BindingContext { get; set; }
-
-        public IMvxViewModel ViewModel
-        {
-            get { return BindingContext.DataContext as IMvxViewModel; }
-            set { BindingContext.DataContext = value; }
-        }
-
-        protected override void OnCreate(Bundle bundle)
-        {
-            MvxAndroidSetupSingleton.EnsureInitialized(this);
-            base.OnCreate(bundle);
-            if (ViewModel == null)
-                ViewModel = MvxViewModelLoader.CreateFor(this);
-        }
-
-        public override void SetContentView(int layoutResID)
-        {
-            SetContentView(this.BindingInflate(layoutResID, null));
-        }
-
-        protected override void OnDestroy()
-        {
-            BindingContext.ClearAllBindings();
-            base.OnDestroy();
-        }
     }
 }
