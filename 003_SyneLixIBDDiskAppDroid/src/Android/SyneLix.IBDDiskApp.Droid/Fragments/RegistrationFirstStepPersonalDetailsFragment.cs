@@ -3,7 +3,6 @@ using System.Globalization;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Preferences;
 using Android.Runtime;
 using Android.Widget;
 using SyneLix.IBDDiskApp.Core.Classes;
@@ -68,15 +67,6 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
 
                 //Catch if users does not pick any value on the date dialog.
                 dateDialog.DismissEvent += DateDialog_DismissEvent;
-
-                ISharedPreferences preferences = PreferenceManager.GetDefaultSharedPreferences(Activity);
-                string language = preferences.GetString("language", "");
-                string languageCode = language + "-" + AppSettings.CountryCode;
-                if (languageCode.Equals("fr-MA"))
-                {
-                    dateDialog.SetButton((int)DialogButtonType.Positive, Resources.GetString(Resource.String.set), dateDialog);
-                    dateDialog.SetButton((int)DialogButtonType.Negative, Resources.GetString(Resource.String.cancel), dateDialog);
-                }
 
                 dateDialog.Show();
             }
