@@ -90,7 +90,7 @@ namespace IBDDisk.Tests
         }
 
         [Fact]
-        public void ProfilePicture_FromTheGallery_IsStoredAndShownOnHome_SaveIsOffUntilOneIsChosen()
+        public void ProfilePicture_FromTheGallery_IsStoredAndShownOnHome_SaveIsOffUntilOneIsChosen_SaveWithNoNewOneKeepsIt()
         {
             SignUp(hcp: false);
             Tap("rlProfile");
@@ -108,6 +108,13 @@ namespace IBDDisk.Tests
             Assert.Equal("HomeActivity", Top);
             Assert.Equal("bitmap 500x400", Image("ImageProfile"));
             Assert.True(File.Exists(Path.Combine(Data, "files", "Profile", "Profile.jpg")));
+
+            // Save with no new picture keeps the stored one
+            Tap("rlProfile");
+            Tap("btnSaveProfileImage");
+            Assert.Contains("Your profile picture has been updated.", DialogText);
+            Tap("buttonContinue");
+            Assert.Equal("bitmap 500x400", Image("ImageProfile"));
 
             Launch();
             Pin("1234");

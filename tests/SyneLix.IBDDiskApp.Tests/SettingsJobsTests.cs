@@ -36,7 +36,7 @@ namespace IBDDisk.Tests
             Device.Type("patientFirstNameEditText", first);
             Device.Type("patientLastNameEditText", "Ray");
             Device.Tap("clickView");
-            Device.Pick(new DateTime(1970, 3, 4));
+            Device.Pick(new DateTime(1990, 7, 4));
             Device.Tap("buttonSave");
         }
 
@@ -321,7 +321,7 @@ namespace IBDDisk.Tests
                 .SelectMany(p => p.Assessments.Count == 0 ? new[] { p.PatientId + "," } : p.Assessments.Select(a => p.PatientId + "," + a.Assessment_Score + ",")).ToArray();
             Assert.Equal(3, expected.Length);
             Assert.Equal(expected, lines.Skip(1).Select(l => l.Split(',')).Select(c => c[0] + "," + (c.Length > 5 ? c[5] + "," : "")).ToArray());
-            Assert.Contains("P002,Cy,Ray,04/03/1970,", lines.Single(l => l.EndsWith(",2,2,2,2,2,2,2,2,2,2")));
+            Assert.Contains("P002,Cy,Ray,07/04/1990,", lines.Single(l => l.EndsWith(",2,2,2,2,2,2,2,2,2,2")));
         }
 
         [Theory]

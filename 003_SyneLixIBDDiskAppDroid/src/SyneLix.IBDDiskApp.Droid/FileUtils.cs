@@ -84,6 +84,10 @@ namespace SyneLix.IBDDiskApp.Droid
 
         public static void StoreImage(Bitmap bitmap, string path)
         {
+            if (bitmap == null)
+            {
+                return;
+            }
             using (FileStream stream = new FileStream(path, FileMode.Create))
             {
                 bitmap.Compress(Bitmap.CompressFormat.Jpeg, 100, stream);

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using Android.Content;
 using Android.OS;
@@ -63,13 +65,14 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
 
             foreach (ExportCSVDataModel patient in patients)
             {
+                string dob = HelperMethods.DisplayFormmatedDate(dateFormat.Substring(0, 10), DateTime.ParseExact(patient.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture));
                 if (patient.Assessments.Count == 0)
                 {
-                    AppendLine(csv, patient.PatientId, patient.FirstName, patient.LastName, patient.DOB);
+                    AppendLine(csv, patient.PatientId, patient.FirstName, patient.LastName, dob);
                 }
                 foreach (IAssessment assessment in patient.Assessments)
                 {
-                    AppendLine(csv, patient.PatientId, patient.FirstName, patient.LastName, patient.DOB,
+                    AppendLine(csv, patient.PatientId, patient.FirstName, patient.LastName, dob,
                         HelperMethods.DisplayFormmatedDate(dateFormat, assessment.Assessment_Date.LocalDateTime),
                         assessment.Assessment_Score,
                         assessment.Abdominal_pain.ToString(),
