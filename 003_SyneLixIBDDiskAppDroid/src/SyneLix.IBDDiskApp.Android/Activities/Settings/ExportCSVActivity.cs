@@ -42,7 +42,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
         /// </summary>
         string CreateCSV(List<ExportCSVDataModel> patients)
         {
-            string dateFormat = AppSettings.CountryCode.Equals("GB") || AppSettings.CountryCode.Equals("AU") || AppSettings.CountryCode.Equals("NZ") ? "dd/MM/yyyy hh:mm a" : "MM/dd/yyyy hh:mm a";
+            string dateFormat = AppSettings.CountryCode.Equals("GB") || AppSettings.CountryCode.Equals("AU") || AppSettings.CountryCode.Equals("NZ") ? "dd/MM/yyyy" : "MM/dd/yyyy";
 
             StringBuilder csv = new StringBuilder();
             AppendLine(csv,
@@ -65,7 +65,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
 
             foreach (ExportCSVDataModel patient in patients)
             {
-                string dob = HelperMethods.DisplayFormmatedDate(dateFormat.Substring(0, 10), DateTime.ParseExact(patient.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture));
+                string dob = HelperMethods.DisplayFormmatedDate(dateFormat, DateTime.ParseExact(patient.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture));
                 if (patient.Assessments.Count == 0)
                 {
                     AppendLine(csv, patient.PatientId, patient.FirstName, patient.LastName, dob);
@@ -73,7 +73,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                 foreach (IAssessment assessment in patient.Assessments)
                 {
                     AppendLine(csv, patient.PatientId, patient.FirstName, patient.LastName, dob,
-                        HelperMethods.DisplayFormmatedDate(dateFormat, assessment.Assessment_Date.LocalDateTime),
+                        HelperMethods.DisplayFormmatedDate(dateFormat + " hh:mm a", assessment.Assessment_Date.LocalDateTime),
                         assessment.Assessment_Score,
                         assessment.Abdominal_pain.ToString(),
                         assessment.Regulating_Def.ToString(),
