@@ -271,6 +271,14 @@ namespace IBDDisk.Tests
             Tap("ToLayout");
             Device.Pick(DateTime.Today.AddDays(-1));
             Assert.False(Shown("mChart") || Shown("rlHint"));
+            for (int i = 0; i < 2; i++)   // back on the screen twice: the range stays as picked
+            {
+                Tap("rlStartAssessment");
+                Device.Back();
+                Tap("buttonContinue");
+            }
+            Assert.Equal(DateTime.Today.AddDays(-1).ToString("MMMM dd, yyyy", CultureInfo.InvariantCulture), Text("tvTodate"));
+            Assert.False(Shown("mChart"));
             Tap("ToLayout");
             Device.Pick(DateTime.Today);
             Assert.True(Shown("mChart"));
@@ -287,7 +295,7 @@ namespace IBDDisk.Tests
             Assert.Equal("DateComparisonActivity", Top);
             Assert.False(Shown("tv_recent_date"));
             Tap("myChart");
-            Assert.Equal(("1", "3"), (Text("tvRecentValue"), Text("tvLowValue")));    // older, newer
+            Assert.Equal(("3", "1"), (Text("tvRecentValue"), Text("tvLowValue")));    // newer, older
             Assert.False(Shown("rlThreeScore"));
             Device.Back();
             Tap("imgClose");
@@ -296,7 +304,7 @@ namespace IBDDisk.Tests
             Tap("btnCompare");
             Assert.True(Shown("tv_recent_date"));
             Tap("myChart");
-            Assert.Equal(("2", "3", "1"), (Text("tvRecentValue"), Text("tvLowValue"), Text("tvMiddleValue1")));
+            Assert.Equal(("3", "2", "1"), (Text("tvRecentValue"), Text("tvLowValue"), Text("tvMiddleValue1")));
             Device.Back();
             Tap("rlEmailPDF");
             Assert.Equal("IBD Disk comparison of Ann", Device.Shares.Last().Subject);

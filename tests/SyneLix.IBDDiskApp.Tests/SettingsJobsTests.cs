@@ -108,10 +108,10 @@ namespace IBDDisk.Tests
             Assert.Equal("AddReminderActivity", Top);
             Device.Tap("rlDate");
             Assert.Equal(DateTime.Today, Device.Pick(DateTime.Today.AddDays(-5)));   // the picker stops at today
-            Device.Tap("rlDate");
-            Device.Pick(when.Date);
             Device.Tap("rlTime");
             Device.PickTime(9, 30);
+            Device.Tap("rlDate");
+            Device.Pick(when.Date);                                                    // keeps the time
             Device.Select("spinnerRepeatValue", 1);
             Device.Select("spinnerSnoozeTimeValue", 0);
             Device.Tap("btnSave");
@@ -343,6 +343,7 @@ namespace IBDDisk.Tests
             if (pages > 0)
             {
                 Assert.Contains("page 0 of " + pages, Screen);
+                Assert.DoesNotContain("tvTitle", Screen);   // picture pages, not the assessment help pages
                 Device.Swipe("pager", pages - 1);
                 Assert.NotEqual(first, Line());
                 Assert.Matches("TextView \".{20,}", Line());

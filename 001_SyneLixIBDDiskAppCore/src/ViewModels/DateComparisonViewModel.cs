@@ -103,7 +103,7 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
 
                         if (userdata.DOB != null)
                         {
-                            DateTime dt = DateTime.ParseExact(userdata.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                            DateTime.TryParseExact(userdata.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt);
                             if (dt > DateTime.MinValue)
                             {
                                 if (userdata.FirstName != null && userdata.LastName != null &&
@@ -142,7 +142,7 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
 
                         if (yourdata.DOB != null)
                         {
-                            DateTime dt = DateTime.ParseExact(yourdata.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                            DateTime.TryParseExact(yourdata.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt);
                             if (dt > DateTime.MinValue)
                             {
                                 PatientName = yourdata.FirstName + " " + yourdata.LastName + "(" + HelperMethods.GetCurrentAge(dt).ToString() + ")";

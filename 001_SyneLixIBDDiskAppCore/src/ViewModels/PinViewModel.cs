@@ -166,6 +166,7 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
         public bool UpdateDB(ImportBackupDataModel dataModel)
         {
            bool btask = false;
+           bool saveFailed = false;
             var dModel = dataModel;
             var userType = dModel.UserType;
             try
@@ -224,6 +225,7 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
 
                                var result2 = _localDatabaseContext.AssessmentRepository.Save(mAssessment);
                                 btask=result2;
+                                saveFailed |= !result2;
                             }
                         }
                     }
@@ -266,6 +268,7 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
 
                             var result2 = _localDatabaseContext.AssessmentRepository.Save(mAssessment);
                             btask = result2;
+                            saveFailed |= !result2;
                         }
                     }
 
@@ -277,12 +280,13 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
             {
                 btask = false;
             }
-            return btask;
+            return btask && !saveFailed;
         }
 
         public bool CreateDB(ImportBackupDataModel dataModel)
         {
               bool btask = false;
+              bool saveFailed = false;
             var dModel = dataModel;
             var userType = dModel.UserType;
             try
@@ -383,6 +387,7 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
 
                               var result3=  _localDatabaseContext.AssessmentRepository.Save(mAssessment);
                                     btask = result3;
+                                    saveFailed |= !result3;
                                 }
                             }
                         }
@@ -420,6 +425,7 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
 
                                var result2= _localDatabaseContext.AssessmentRepository.Save(mAssessment);
                                 btask = result2;
+                                saveFailed |= !result2;
                             }
 
                         }
@@ -433,7 +439,7 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
             {
                 btask = false;
             }
-            return btask;
+            return btask && !saveFailed;
         }
 
         public async Task<bool> SaveHCPData(string pin)

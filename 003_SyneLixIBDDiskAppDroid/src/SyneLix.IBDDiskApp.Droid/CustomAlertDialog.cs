@@ -18,27 +18,19 @@ namespace SyneLix.IBDDiskApp.Droid
             void OnContinueSave();
         }
 
-        bool mShowTitle;
-        string mTitle;
-        string mMessage;
-        string mNegativeButtonText;
-        string mPositiveButtonText;
-        bool mIsSingleButton;
-
         private ICustomAlertDialog mListener;
 
+        // The texts go in the arguments, so that a dialog the system recreates shows them again.
         public static CustomAlertDialog NewInstance(bool showTitle, string title, string message, string negativeButtonText, string positiveButtonText, bool isSingleButton)
         {
-            var frag = new CustomAlertDialog
-            {
-                mShowTitle = showTitle,
-                mTitle = title,
-                mMessage = message,
-                mNegativeButtonText = negativeButtonText,
-                mPositiveButtonText = positiveButtonText,
-                mIsSingleButton = isSingleButton
-            };
-            return frag;
+            var bundle = new Bundle();
+            bundle.PutBoolean("ShowTitle", showTitle);
+            bundle.PutString("Title", title);
+            bundle.PutString("Message", message);
+            bundle.PutString("NegativeButtonText", negativeButtonText);
+            bundle.PutString("PositiveButtonText", positiveButtonText);
+            bundle.PutBoolean("IsSingleButton", isSingleButton);
+            return new CustomAlertDialog { Arguments = bundle };
         }
 
         public void SetListner(ICustomAlertDialog listener)
@@ -58,24 +50,25 @@ namespace SyneLix.IBDDiskApp.Droid
             Button buttonCancel = view.FindViewById<Button>(Resource.Id.buttonCancel);
             Button buttonContinue = view.FindViewById<Button>(Resource.Id.buttonContinue);
 
-            tvTitle.Text = mTitle;
-            tvTitle.Visibility = mShowTitle ? ViewStates.Visible : ViewStates.Gone;
-            tvMessage.Text = mMessage;
+            tvTitle.Text = Arguments.GetString("Title");
+            tvTitle.Visibility = Arguments.GetBoolean("ShowTitle", false) ? ViewStates.Visible : ViewStates.Gone;
+            tvMessage.Text = Arguments.GetString("Message");
 
             // single button mode: the only button is the positive one.
-            buttonCancel.Text = mNegativeButtonText;
-            buttonCancel.Visibility = mIsSingleButton ? ViewStates.Gone : ViewStates.Visible;
-            buttonContinue.Text = mPositiveButtonText;
+            buttonCancel.Text = Arguments.GetString("NegativeButtonText");
+            buttonCancel.Visibility = Arguments.GetBoolean("IsSingleButton", false) ? ViewStates.Gone : ViewStates.Visible;
+            buttonContinue.Text = Arguments.GetString("PositiveButtonText");
 
+            // a recreated dialog has no listener: the button then only closes it.
             buttonCancel.Click += (s, e) =>
             {
                 Dismiss();
-                mListener.OnDontSave();
+                mListener?.OnDontSave();
             };
             buttonContinue.Click += (s, e) =>
             {
                 Dismiss();
-                mListener.OnContinueSave();
+                mListener?.OnContinueSave();
             };
 
             return view;

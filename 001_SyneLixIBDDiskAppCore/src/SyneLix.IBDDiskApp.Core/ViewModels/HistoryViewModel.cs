@@ -78,7 +78,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels
             {
                 assessementList = _localDatabaseContext.AssessmentRepository.GetAssessments(patientID).ToList();
             }
-           if(assessementList.Count > 0) {
+           if(assessementList != null && assessementList.Count > 0) {
                 assessementList.Sort((x, y) => DateTime.Compare(x.Assessment_Date.DateTime, y.Assessment_Date.DateTime));
             }
             return assessementList;

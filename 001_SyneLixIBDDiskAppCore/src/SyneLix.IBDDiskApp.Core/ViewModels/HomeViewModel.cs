@@ -20,7 +20,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels
 
         public async Task<bool> SaveRepeatDates()
         {
-            bool result = true;
+            bool result = false;
             try
             {
                 IUserInfo user = _localDatabaseContext.UserInfoRepository.Get();

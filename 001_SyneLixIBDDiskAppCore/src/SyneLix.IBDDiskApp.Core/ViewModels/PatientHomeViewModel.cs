@@ -169,13 +169,15 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels
                             dateString = HelperMethods.ReplaceArabicNumerals(user.DOB);
                         }
                         
-                        DateTime dob = DateTime.ParseExact(dateString, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                        DateTime.TryParseExact(dateString, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dob);
                         if (AppSettings.CountryCode == "GB" || AppSettings.CountryCode == "AU" || AppSettings.CountryCode == "NZ")
                         {
-                            dob = DateTime.ParseExact(user.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                            DateTime.TryParseExact(user.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dob);
                         }
                         if (dob > DateTime.MinValue)
                             PatientName = user.FirstName + " " + user.LastName + " (" + HelperMethods.GetCurrentAge(dob).ToString() + ")";
+                        else
+                            PatientName = user.FirstName + " " + user.LastName;
                     }
                     else
                         PatientName = user.FirstName + " " + user.LastName;
@@ -239,7 +241,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels
 
         public bool SaveNextAssessmentDate(DateTime date)
         {
-            bool result = true;
+            bool result = false;
 
             try
             {

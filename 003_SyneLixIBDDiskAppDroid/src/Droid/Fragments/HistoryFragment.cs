@@ -113,7 +113,7 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
             var mToDate = ToDate ?? HelperMethods.GetLastDayOfWeek();
             if (ToDate <= HelperMethods.GetLastDayOfWeek())
             {
-                mToDate = (DateTime)ToDate;
+                mToDate = ((DateTime)ToDate).Date;
             }
             else
             {

@@ -81,7 +81,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
         {
             mContent = new System.Collections.Generic.List<AssessmentHelperDataModel>();
 
-            AssessmentHelperDataModel item = new AssessmentHelperDataModel() { InfoImage = 2130837602, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_1_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_1_b) };
+            AssessmentHelperDataModel item = new AssessmentHelperDataModel() { InfoImage = Resource.Drawable.Assessment, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_1_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_1_b) };
             mContent.Add(item);
 
 
@@ -97,23 +97,23 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
             }
             else if (code.Equals("nl-BE"))
             {
-                item = new AssessmentHelperDataModel() { InfoImage = 2130837657, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
+                item = new AssessmentHelperDataModel() { InfoImage = Resource.Drawable.dutchProgress, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
                 mContent.Add(item);
             }
 
             else if (code.Equals("fr-CA"))
             {
-                item = new AssessmentHelperDataModel() { InfoImage = 2130837912, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
+                item = new AssessmentHelperDataModel() { InfoImage = Resource.Drawable.Progress_CA, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
                 mContent.Add(item);
             }
             else if (code.Equals("ar-MA"))
             {
-                item = new AssessmentHelperDataModel() { InfoImage = 2130837911, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
+                item = new AssessmentHelperDataModel() { InfoImage = Resource.Drawable.Progress_AR_MA, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
                 mContent.Add(item);
             }
             else if (code.Equals("fr-MA"))
             {
-                item = new AssessmentHelperDataModel() { InfoImage = 2130837914, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
+                item = new AssessmentHelperDataModel() { InfoImage = Resource.Drawable.Progress_FR_MA, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
                 mContent.Add(item);
             }
             else if (code.Equals("sk-SK"))
@@ -133,22 +133,22 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
             }
             else if (code.Equals("ja-JP"))
             {
-                item = new AssessmentHelperDataModel() { InfoImage = 2130837917, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
+                item = new AssessmentHelperDataModel() { InfoImage = Resource.Drawable.Progress_JP, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
                 mContent.Add(item);
             }
             else if (code.Equals("he-IL"))
             {
-                item = new AssessmentHelperDataModel() { InfoImage = 2130837916, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
+                item = new AssessmentHelperDataModel() { InfoImage = Resource.Drawable.Progress_IS, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
                 mContent.Add(item);
             }
             else
             {
-                item = new AssessmentHelperDataModel() { InfoImage = 2130837910, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
+                item = new AssessmentHelperDataModel() { InfoImage = Resource.Drawable.Progress, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_3_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_3_b) };
                 mContent.Add(item);
             }
 
 
-            item = new AssessmentHelperDataModel() { InfoImage = 2130837670, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_2_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_2_b) };
+            item = new AssessmentHelperDataModel() { InfoImage = Resource.Drawable.Finish, selectedItemTitle = Resources.GetString(Resource.String.instraction_content_6_2_a), selectedItemContent = Resources.GetString(Resource.String.instraction_content_6_2_b) };
             mContent.Add(item);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -73,11 +74,11 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
         {
         }
 
-        public void OnContinueSave()
+        public async void OnContinueSave()
         {
             if (isDoctor)
             { 
-                SaveHCPData();
+                await SaveHCPData();
                 MoveToHCPScreen();
             }
             else
@@ -103,7 +104,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
             Finish();
         }
 
-        private async void SaveHCPData()
+        private async Task SaveHCPData()
         {
           await ViewModel.SaveHCPData(Pin);
         }

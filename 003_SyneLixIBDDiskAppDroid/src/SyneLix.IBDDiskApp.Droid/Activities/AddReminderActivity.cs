@@ -218,7 +218,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                         var MM = dt.Get(CalendarField.Month) + 1;
                         var DD = dt.Get(CalendarField.Date);
 
-                        DateTime selectedDate = new DateTime(YYYY, MM, DD);
+                        DateTime selectedDate = new DateTime(YYYY, MM, DD, _selectedDate.Hour, _selectedDate.Minute, 0);
 
                         SetSelectedDate(selectedDate);
                     });

@@ -32,7 +32,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
         {
             
             SetContentView(Resource.Layout.HomeDrawerLayout);
-            base.OnInflateView(bundle, 2131361931, false, "");
+            base.OnInflateView(bundle, Resource.String.PatientProfile, false, "");
 
 
             if(AppSettings.UserType== "HCP" && Intent.Extras != null && Intent.HasExtra("PatientDetails"))

@@ -28,8 +28,8 @@ namespace SyneLix.IBDDiskApp.Droid.Adapters
         {
             var pref = PreferenceManager.GetDefaultSharedPreferences(mContext);
             string preferredLanguage = pref.GetString("language", "");
-            if (preferredLanguage.Equals("ar") || preferredLanguage.Equals("he")) { return Fragments.HowToUseInfoFragment.NewInstance(mContent[mContent.Length - 1 - position]); }
-            return Fragments.HowToUseInfoFragment.NewInstance(mContent[position]);
+            if (preferredLanguage.Equals("ar") || preferredLanguage.Equals("he")) { return Fragments.HowToShareInfoFragment.NewInstance(mContent[mContent.Length - 1 - position]); }
+            return Fragments.HowToShareInfoFragment.NewInstance(mContent[position]);
         }
     }
 }

@@ -76,7 +76,7 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
 
             if (SerachText != null && !SerachText.Equals(""))
             {
-                this.SortedList = this.SortedList?.Where(x => ((x.FirstName.ToLower() + x.LastName.ToLower()).Contains(SerachText) || x.PatientId.ToLower().Contains(SerachText))).OrderBy(s => s.PatientId).ToList();
+                this.SortedList = this.SortedList?.Where(x => ((x.FirstName + x.LastName).ToLower().Contains(SerachText) || x.PatientId.ToLower().Contains(SerachText))).OrderBy(s => s.PatientId).ToList();
             }
 
             if (this.SortedList != null && this.SortedList.Count > 0)

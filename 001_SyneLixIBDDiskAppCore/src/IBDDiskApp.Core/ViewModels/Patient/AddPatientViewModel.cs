@@ -108,7 +108,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Patient
 	                }
 
 				}
-				if (LastName!=null && LastName!="")
+				if (result && LastName!=null && LastName!="")
 				{
 	                var lastNameValidator = Mvx.IocConstruct<AddPatientLastNameValidator>();
 	                var lastNameValResult = await lastNameValidator.ValidateAsync(this);
@@ -120,7 +120,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Patient
 	                }
 				
 				}
-				else if (PatientDOB!=DateTime.MinValue)
+				if (result && PatientDOB!=DateTime.MinValue)
 				{
 	                var dobValidator = Mvx.IocConstruct<AddPatientDOBValidator>();
 	                var dobResult = await dobValidator.ValidateAsync(this);

@@ -136,6 +136,7 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
             catch (Exception)
             {
                 success = false;
+                _messenger.ShowMessage(_localizeResources.GetResource("Error"), _localizeResources.GetResource("AssessmentNotSubmitted"), _localizeResources.GetResource("ErrorPositiveButton"), null);
             }
             _messenger.HideSpinner();
             return success;

@@ -138,7 +138,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Assessment
                         
 						if (patient.DOB != null)
                         {
-							DateTime pDOB =DateTime.ParseExact(patient.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+							DateTime.TryParseExact(patient.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime pDOB);
                             if(pDOB > DateTime.MinValue)
                             {
 								if (patient.FirstName != null && patient.LastName != null && !patient.LastName.Equals("") && !patient.FirstName.Equals(""))
@@ -171,7 +171,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Assessment
                         PatientName = userInfo.FirstName + " " + userInfo.LastName;
                         if (userInfo.DOB != null)
                         {
-							DateTime uDOB = DateTime.ParseExact(userInfo.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+							DateTime.TryParseExact(userInfo.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime uDOB);
                             if (uDOB > DateTime.MinValue)
                             {
                                 PatientName = userInfo.FirstName + " " + userInfo.LastName + "(" + HelperMethods.GetCurrentAge(uDOB).ToString() + ")";

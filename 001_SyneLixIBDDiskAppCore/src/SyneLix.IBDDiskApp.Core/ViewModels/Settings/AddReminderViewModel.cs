@@ -47,7 +47,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Settings
 
         public async Task<bool> SaveReminder()
         {
-            bool result = true;
+            bool result = false;
             try
             {                
 

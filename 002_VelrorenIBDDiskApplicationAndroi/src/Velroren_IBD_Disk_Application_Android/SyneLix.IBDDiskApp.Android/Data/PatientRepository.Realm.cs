@@ -31,7 +31,7 @@ namespace SyneLix.IBDDiskApp.Data.Realm.Repositories
         public IPatient Get()
         {
            var users = new Patient();            
-           var PatinetList = _context.All<PatientEntity>().SingleOrDefault();       
+           var PatinetList = _context.All<PatientEntity>().FirstOrDefault();       
            return _mapper.Map<Patient>(PatinetList);
             
         }

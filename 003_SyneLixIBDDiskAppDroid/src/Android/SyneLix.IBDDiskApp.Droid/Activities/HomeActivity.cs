@@ -99,7 +99,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
             }
             if (fragment != null)
             {
-                FragmentTransaction transaction = this.SupportFragmentManager.BeginTransaction();
+                Android.Support.V4.App.FragmentTransaction transaction = this.SupportFragmentManager.BeginTransaction();
                 transaction.Replace(Resource.Id.vhMainView, fragment);
                 transaction.Commit();
             }

@@ -80,9 +80,9 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
         private View view;
         private ImageView imgInfo;
 
-        public static AssessmentInfoFragment NewInstance(int content)
+        public static HowToUseInfoFragment NewInstance(int content)
         {
-            var fragment = new AssessmentInfoFragment();
+            var fragment = new HowToUseInfoFragment();
             var bundle = new Bundle();
             bundle.PutInt("InfoImage", content);
             fragment.Arguments = bundle;
@@ -122,9 +122,9 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
         private View view;
         private ImageView imgInfo;
 
-        public static AssessmentInfoFragment NewInstance(int content)
+        public static HowToShareInfoFragment NewInstance(int content)
         {
-            var fragment = new AssessmentInfoFragment();
+            var fragment = new HowToShareInfoFragment();
             var bundle = new Bundle();
             bundle.PutInt("InfoImage", content);
             fragment.Arguments = bundle;

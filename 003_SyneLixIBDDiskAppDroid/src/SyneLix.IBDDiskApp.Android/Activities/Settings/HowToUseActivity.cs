@@ -23,140 +23,140 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
         private PageIndicator mIndicator;
         public int[] mHCPContent = new int[]
          {
-             2130837680, 2130837704, 2130837740, 2130837692
+             Resource.Drawable.hcp_assessment_info, Resource.Drawable.hcp_result_info, Resource.Drawable.hcp_trend_info, Resource.Drawable.hcp_compare_info
          };
 
         public int[] mHCPContent_AU_NZ= new int[]
         {
-                2130837682, 2130837706, 2130837742, 2130837694
+                Resource.Drawable.hcp_assessment_info_AU_NZ, Resource.Drawable.hcp_result_info_AU_NZ, Resource.Drawable.hcp_trend_info_AU_NZ, Resource.Drawable.hcp_compare_info_AU_NZ
         };
          public int[] mHCPContent_AR_MA = new int[]
          {
-                 2130837681, Resource.Drawable.HelperCardCenter1CARAB, Resource.Drawable.helper_card_center2CARAB, 2130837693
+                 Resource.Drawable.hcp_assessment_info_AR_MA, Resource.Drawable.HelperCardCenter1CARAB, Resource.Drawable.helper_card_center2CARAB, Resource.Drawable.hcp_compare_info_AR_MA
          };
 
          public int[] mHCPContentFR = new int[]
          {
-                 2130837684, Resource.Drawable.HelperCardCenter1CA, Resource.Drawable.helper_card_center2CA, 2130837696
+                 Resource.Drawable.hcp_assessment_info_FR, Resource.Drawable.HelperCardCenter1CA, Resource.Drawable.helper_card_center2CA, Resource.Drawable.hcp_compare_info_FR
          };
 
          public int[] mHCPContentSK = new int[]
          {
-                 2130837691, Resource.Drawable.HelperCardCenter1SK, Resource.Drawable.helper_card_center2SK, 2130837703
+                 Resource.Drawable.hcp_assessment_info_SK, Resource.Drawable.HelperCardCenter1SK, Resource.Drawable.helper_card_center2SK, Resource.Drawable.hcp_compare_info_SK
          };
 
          public int[] mHCPContentNL = new int[]
          {
-                 2130837689, Resource.Drawable.HelperCardCenter1BENL, Resource.Drawable.helper_card_center2BENL, 2130837701
+                 Resource.Drawable.hcp_assessment_info_NL, Resource.Drawable.HelperCardCenter1BENL, Resource.Drawable.helper_card_center2BENL, Resource.Drawable.hcp_compare_info_NL
          };
 
          public int[] mHCPContentPL = new int[]
          {
-                 2130837690, Resource.Drawable.HelperCardCenter1PLP, Resource.Drawable.helper_card_center2PLP, 2130837702
+                 Resource.Drawable.hcp_assessment_info_PL, Resource.Drawable.HelperCardCenter1PLP, Resource.Drawable.helper_card_center2PLP, Resource.Drawable.hcp_compare_info_PL
              };
          public int[] mHCPContentCZ = new int[]
          {
-                 2130837683, Resource.Drawable.HelperCardCenter1CZ, Resource.Drawable.helper_card_center2CZ, 2130837695
+                 Resource.Drawable.hcp_assessment_info_CZ, Resource.Drawable.HelperCardCenter1CZ, Resource.Drawable.helper_card_center2CZ, Resource.Drawable.hcp_compare_info_CZ
          };
 
          public int[] mHCPContentIL = new int[]
          {
-                 2130837687, Resource.Drawable.HelperCardCenter1EN, Resource.Drawable.helper_card_center2EN, 2130837699
+                 Resource.Drawable.hcp_assessment_info_IL, Resource.Drawable.HelperCardCenter1EN, Resource.Drawable.helper_card_center2EN, Resource.Drawable.hcp_compare_info_IL
          };
 
          public int[] mHCPContentFR_CA = new int[]
          {
-                 2130837685, Resource.Drawable.HelperCardCenter1CAFR, Resource.Drawable.helper_card_center2CAFR, 2130837697
+                 Resource.Drawable.hcp_assessment_info_FR_CA, Resource.Drawable.HelperCardCenter1CAFR, Resource.Drawable.helper_card_center2CAFR, Resource.Drawable.hcp_compare_info_FR_CA
              };
 
          public int[] mHCPContentFR_MA = new int[]
          {
-                 2130837686, Resource.Drawable.HelperCardCenter1MAFRANCAIS, Resource.Drawable.helper_card_center2MAFRANCAIS, 2130837698
+                 Resource.Drawable.hcp_assessment_info_FR_MA, Resource.Drawable.HelperCardCenter1MAFRANCAIS, Resource.Drawable.helper_card_center2MAFRANCAIS, Resource.Drawable.hcp_compare_info_FR_MA
              };
 
          public int[] mHCPContentJE_JP = new int[]
          {
-                 2130837688, Resource.Drawable.HelperCardCenter1JP, Resource.Drawable.helper_card_center2JP, 2130837700
+                 Resource.Drawable.hcp_assessment_info_JE_JP, Resource.Drawable.HelperCardCenter1JP, Resource.Drawable.helper_card_center2JP, Resource.Drawable.hcp_compare_info_JE_JP
          };
 
          public int[] mHCPMessage = new int[]
          {
                  Resource.String.instraction_content_1_2,
-                 2131362050,
-                 2131362051,
-                 2131362052
+                 Resource.String.HowToUseAssessmentResultInfo,
+                 Resource.String.HowToUseTrendInfo,
+                 Resource.String.HowToUseComparisonInfo
          };
 
         public int[] mPatientContent = new int[]
         {
-                2130837827, Resource.Drawable.card1 ,Resource.Drawable.card2, Resource.Drawable.card3,2130837851
+                Resource.Drawable.p_assessment_info, Resource.Drawable.card1 ,Resource.Drawable.card2, Resource.Drawable.card3,Resource.Drawable.p_reminder_info
         };
 
         public int[] mPatientContentAU_NZ = new int[]
         {
-                2130837827, 2130837866 , 2130837892, 2130837840,2130837853
+                Resource.Drawable.p_assessment_info, Resource.Drawable.p_result_info_AU_NZ , Resource.Drawable.p_trend_info_AU_NZ, Resource.Drawable.p_compare_info_AU_NZ,Resource.Drawable.p_reminder_info_AU_NZ
         };
 
         public int[] mPatientContent_AR_MA = new int[]
        {
-                2130837828, Resource.Drawable.card1_arab ,Resource.Drawable.card2_arab, Resource.Drawable.card3_arab,2130837852
+                Resource.Drawable.p_assessment_info_AR_MA, Resource.Drawable.card1_arab ,Resource.Drawable.card2_arab, Resource.Drawable.card3_arab,Resource.Drawable.p_reminder_info_AR_MA
        };
 
         public int[] mPatientContentUK = new int[]
      {
-                2130837827, 2130837876, 2130837902, 2130837850, Resource.Drawable.HelperCardBottomUK
+                Resource.Drawable.p_assessment_info, Resource.Drawable.p_result_info_UK, Resource.Drawable.p_trend_info_UK, Resource.Drawable.p_compare_info_UK, Resource.Drawable.HelperCardBottomUK
      };
 
         public int[] mPatientContentFR = new int[]
      {
-                2130837830,Resource.Drawable.card1CA, Resource.Drawable.card2CA, Resource.Drawable.card3CA, 2130837855
+                Resource.Drawable.p_assessment_info_FR,Resource.Drawable.card1CA, Resource.Drawable.card2CA, Resource.Drawable.card3CA, Resource.Drawable.p_reminder_info_FR
      };
 
         public int[] mPatientContentFR_CA = new int[]
 {
-                2130837831, Resource.Drawable.card1CAFR, Resource.Drawable.card2CAFR, Resource.Drawable.card3CAFR, 2130837856
+                Resource.Drawable.p_assessment_info_FR_CA, Resource.Drawable.card1CAFR, Resource.Drawable.card2CAFR, Resource.Drawable.card3CAFR, Resource.Drawable.p_reminder_info_FR_CA
 };
 
         public int[] mPatientContentFR_MA = new int[]
 {
-                2130837832, Resource.Drawable.card1MAFRANCAIS, Resource.Drawable.card2MAFRANCAIS, Resource.Drawable.card3MAFRANCAIS, 2130837857
+                Resource.Drawable.p_assessment_info_FR_MA, Resource.Drawable.card1MAFRANCAIS, Resource.Drawable.card2MAFRANCAIS, Resource.Drawable.card3MAFRANCAIS, Resource.Drawable.p_reminder_info_FR_MA
 };
 
         public int[] mPatientContentJE_JP = new int[]
 {
-                2130837834, Resource.Drawable.card1JP, Resource.Drawable.card2JP, Resource.Drawable.card3JP, 2130837859
+                Resource.Drawable.p_assessment_info_JE_JP, Resource.Drawable.card1JP, Resource.Drawable.card2JP, Resource.Drawable.card3JP, Resource.Drawable.p_reminder_info_JE_JP
 };
 
         public int[] mPatientContentNL = new int[]
 {
-                2130837835, Resource.Drawable.card1BENL, Resource.Drawable.card2BENL, Resource.Drawable.card3BENL, 2130837860
+                Resource.Drawable.p_assessment_info_NL, Resource.Drawable.card1BENL, Resource.Drawable.card2BENL, Resource.Drawable.card3BENL, Resource.Drawable.p_reminder_info_NL
 };
 
         public int[] mPatientContentSK = new int[]
 {
-                2130837837, Resource.Drawable.card1SK, Resource.Drawable.card2SK, Resource.Drawable.card3SK, 2130837862
+                Resource.Drawable.p_assessment_info_SK, Resource.Drawable.card1SK, Resource.Drawable.card2SK, Resource.Drawable.card3SK, Resource.Drawable.p_reminder_info_SK
 };
 
         public int[] mPatientContentPL = new int[]
 {
-                2130837836, Resource.Drawable.card1PLP, Resource.Drawable.card2PLP, Resource.Drawable.card3PLP, 2130837861
+                Resource.Drawable.p_assessment_info_PL, Resource.Drawable.card1PLP, Resource.Drawable.card2PLP, Resource.Drawable.card3PLP, Resource.Drawable.p_reminder_info_PL
 };
 
         public int[] mPatientContentCZ = new int[]
 {
-                2130837829, Resource.Drawable.card1CZ, Resource.Drawable.card2CZ, Resource.Drawable.card3CZ, 2130837854
+                Resource.Drawable.p_assessment_info_CZ, Resource.Drawable.card1CZ, Resource.Drawable.card2CZ, Resource.Drawable.card3CZ, Resource.Drawable.p_reminder_info_CZ
 };
 
         public int[] mPatientContentIL = new int[]
 {
-                2130837833, Resource.Drawable.card1EN, Resource.Drawable.card2EN, Resource.Drawable.card3EN, 2130837858
+                Resource.Drawable.p_assessment_info_IL, Resource.Drawable.card1EN, Resource.Drawable.card2EN, Resource.Drawable.card3EN, Resource.Drawable.p_reminder_info_IL
 };
         public int[] mPatientMessage = new int[]
      {
                 Resource.String.instraction_content_1_2,
-                2131362050,
-                2131362051,
-                2131362052,
+                Resource.String.HowToUseAssessmentResultInfo,
+                Resource.String.HowToUseTrendInfo,
+                Resource.String.HowToUseComparisonInfo,
                 Resource.String.instraction_content_2_6
      };
 

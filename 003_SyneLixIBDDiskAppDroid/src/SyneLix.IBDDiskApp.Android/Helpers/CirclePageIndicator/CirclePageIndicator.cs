@@ -122,10 +122,10 @@ namespace SyneLix.IBDDiskApp.Droid.Helpers.CirclePageIndicator
 
         public void OnPageSelected(int position)
         {
+            mSnapPage = position;
             if (mScrollState == ViewPager.ScrollStateIdle)
             {
                 mCurrentPage = position;
-                mSnapPage = position;
                 mPageOffset = 0;
                 Invalidate();
             }

@@ -445,7 +445,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                 mChart.SetDates(HelperMethods.DisplayFormmatedDate(dateFormat, ViewModel.AssessmentDate), HelperMethods.DisplayFormmatedDate(dateFormat, ViewModel.AssessmentDate),
                     HelperMethods.DisplayFormmatedDate(dateFormat, ViewModel.AssessmentDate));
 
-                if (mContext != null)
+                if (mContext is Activity)
                 {
                     PrintManager printMgr = (PrintManager)mContext.GetSystemService(Context.PrintService);
 

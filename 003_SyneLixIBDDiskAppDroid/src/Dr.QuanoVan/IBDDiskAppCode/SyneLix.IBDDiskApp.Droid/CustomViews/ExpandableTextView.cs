@@ -14,6 +14,7 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
     public class ExpandableTextView : Java.Lang.Object, ViewTreeObserver.IOnGlobalLayoutListener, IExpandableListner
     {
         private int maxLines = 5;
+        private int registeredMaxLines = 5;
         private bool isViewMore;
         private string _VIEW_MORE = ("View More");
         private string _VIEW_LESS = ("View Less");
@@ -45,9 +46,10 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
             this._VIEW_LESS = viewless;
             this.txtvExpandable = txtvExpandable;
             this.maxLines = maxLines;
+            this.registeredMaxLines = maxLines;
             this.isViewMore = isViewMore;
-            expandText = _VIEW_MORE;
-            MakeTextViewResizable(maxLines, true);
+            expandText = isViewMore ? _VIEW_MORE : _VIEW_LESS;
+            MakeTextViewResizable(isViewMore ? maxLines : -1, isViewMore);
         }
 
         public void MakeTextViewResizable(int maxLines, bool isViewMore)
@@ -73,7 +75,7 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
                 javaString = new Java.Lang.String(txtvExpandable.Text);
                 txtvExpandable.Text = javaString.SubSequence(0, System.Math.Max(0, lineEndIndex - expandText.Length - 12)) + "... " + expandText;
                 txtvExpandable.MovementMethod = LinkMovementMethod.Instance;
-                txtvExpandable.SetText(AddClickablePartTextViewResizable(Html.FromHtml(txtvExpandable.Text)), TextView.BufferType.Spannable);
+                txtvExpandable.SetText(AddClickablePartTextViewResizable(Html.FromHtml(txtvExpandable.Text.Replace("\n", "<br />"))), TextView.BufferType.Spannable);
             }
             else
             {
@@ -114,7 +116,7 @@ namespace SyneLix.IBDDiskApp.Droid.CustomViews
                 txtvExpandable.Invalidate();
                 expandText = _VIEW_MORE;
                 isViewMore = true;
-                MakeTextViewResizable(5, isViewMore);
+                MakeTextViewResizable(registeredMaxLines, isViewMore);
             }
         }
 

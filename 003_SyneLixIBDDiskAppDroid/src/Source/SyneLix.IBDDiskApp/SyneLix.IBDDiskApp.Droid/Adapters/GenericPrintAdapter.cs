@@ -14,6 +14,7 @@ namespace SyneLix.IBDDiskApp.Droid
     {
         private Context context = null;
         private PrintedPdfDocument document = null;
+        private PrintAttributes attributes = null;
         private Chart mChart;
 
         public GenericPrintAdapter(Context context, Chart mChart)
@@ -25,6 +26,7 @@ namespace SyneLix.IBDDiskApp.Droid
         #region PrintDocumentAdapter---------------------------------------------------
         public override void OnLayout(PrintAttributes oldAttributes, PrintAttributes newAttributes, CancellationSignal cancellationSignal, LayoutResultCallback callback, Bundle extras)
         {
+            attributes = newAttributes;
             document = new PrintedPdfDocument(context, newAttributes);
 
             if (cancellationSignal.IsCanceled)
@@ -44,7 +46,7 @@ namespace SyneLix.IBDDiskApp.Droid
         public override void OnWrite(PageRange[] pages, ParcelFileDescriptor destination, CancellationSignal cancellationSignal, WriteResultCallback callback)
         {
             if (document == null)
-                return;
+                document = new PrintedPdfDocument(context, attributes);
 
             PdfDocument.PageInfo pageInfo = new PdfDocument.PageInfo.Builder(3508, 2480, 1).Create();
             PdfDocument.Page page = document.StartPage(pageInfo);

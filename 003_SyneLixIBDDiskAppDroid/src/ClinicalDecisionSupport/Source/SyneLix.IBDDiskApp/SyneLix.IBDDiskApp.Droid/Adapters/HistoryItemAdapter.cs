@@ -92,10 +92,19 @@ namespace SyneLix.IBDDiskApp.Droid.Adapters
                 ViewHolder.tvTime.Text = HelperMethods.DisplayFormmatedDate("hh:mm a",
                     mListAssessments[position].Assessment_Date.LocalDateTime).Replace("a.m.", "AM").Replace("p.m.", "PM").Replace("am", "AM").Replace("pm", "PM");
             }
+            else
+            {
+                ViewHolder.tvDate.Text = "";
+                ViewHolder.tvTime.Text = "";
+            }
 
             if(mListAssessments[position].Assessment_Score != null)
             {
                 ViewHolder.tvScore.Text = mListAssessments[position].Assessment_Score;
+            }
+            else
+            {
+                ViewHolder.tvScore.Text = "";
             }
         }
 

@@ -270,8 +270,8 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                     {
                         mChart.SetDates(HelperMethods.DisplayFormmatedDate(mFormat, mRecent.Assessment_Date.DateTime.ToLocalTime()), HelperMethods.DisplayFormmatedDate(mFormat, mPast.Assessment_Date.DateTime.ToLocalTime()), HelperMethods.DisplayFormmatedDate(mFormat, mPast.Assessment_Date.DateTime.ToLocalTime()));
                     }
-                    mChart.SetPathColor1(HelperMethods.GetColorFromResourceId(Resource.Color.colorChartPast, this));
-                    mChart.SetPathColor2(HelperMethods.GetColorFromResourceId(Resource.Color.colorChartrecent, this));
+                    mChart.SetPathColor1(HelperMethods.GetColorFromResourceId(Resource.Color.colorChartrecent, this));
+                    mChart.SetPathColor2(HelperMethods.GetColorFromResourceId(Resource.Color.colorChartPast, this));
                     Dictionary<int, ChartModel> mDictionaryChartValues = new Dictionary<int, ChartModel>();
                     ChartModel mModel = new ChartModel { FillColor = Resource.Color.colorEducation, SectionValue = this.Resources.GetString(Resource.String.Education), HighScore = mPast.Edu_work, LowScore = mRecent.Edu_work, HighScoreDate = mPast.Assessment_Date.LocalDateTime, LowScoreDate = mRecent.Assessment_Date.LocalDateTime, ThirdScore = (oldAssessment != null) ? oldAssessment.Edu_work : -1, ThirdScoreDate = (oldAssessment != null) ? oldAssessment.Assessment_Date.LocalDateTime : DateTime.MinValue };
                     mDictionaryChartValues.Add(0, mModel);
@@ -357,8 +357,8 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                  
                 tvSectionTitle.Text = mModel.SectionValue;
                 tvSectionTitle.SetTextColor(HelperMethods.GetColorFromResourceId(mModel.FillColor,this));
-                tvLowScore.Text = mModel.LowScore.ToString() ?? "";
-                tvRecentValue.Text = mModel.HighScore.ToString() ?? "";
+                tvLowScore.Text = mModel.HighScore.ToString() ?? "";
+                tvRecentValue.Text = mModel.LowScore.ToString() ?? "";
                 tvLowScore.SetTextColor(HelperMethods.GetColorFromResourceId(Resource.Color.colorChartPast, this));
                 tvRecentValue.SetTextColor(HelperMethods.GetColorFromResourceId(Resource.Color.colorChartrecent, this));
                 string mDateFormat1 = "MMMM dd, yyyy";
@@ -370,8 +370,8 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                 {
                     mDateFormat1 = "dd MMMM, yyyy";
                 }
-                mRecentScoreDate.Text = HelperMethods.DisplayFormmatedDate(mDateFormat1, mModel.HighScoreDate);
-                mLowScoreDate.Text = HelperMethods.DisplayFormmatedDate(mDateFormat1, mModel.LowScoreDate);
+                mRecentScoreDate.Text = HelperMethods.DisplayFormmatedDate(mDateFormat1, mModel.LowScoreDate);
+                mLowScoreDate.Text = HelperMethods.DisplayFormmatedDate(mDateFormat1, mModel.HighScoreDate);
                 
                 mDialog.Window.SetBackgroundDrawable(new ColorDrawable(Android.Graphics.Color.Transparent));
                 mDialog.Window.Attributes.WindowAnimations = Resource.Style.AnimationForDialog;
@@ -396,7 +396,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
             {
                 ViewModel.LoadPatientProfile();
                 mChart.SetUserInfo(ViewModel.PatientName, ViewModel.GraphPatientID);
-                if (mContext!=null)
+                if (mContext is Activity)
                 {
                     PrintManager printManager = (PrintManager)mContext.GetSystemService(Context.PrintService);
                     string jobName = "Printing Result";
