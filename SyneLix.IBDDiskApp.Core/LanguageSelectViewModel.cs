@@ -27,9 +27,6 @@ namespace SyneLix.IBDDiskApp.Core
 
         public async Task<bool> UpdateLanguage()
         {
-
-            _languageCode = LanguageCode;
-
             return true;
         }
 

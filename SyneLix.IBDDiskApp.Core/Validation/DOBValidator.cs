@@ -16,13 +16,13 @@ namespace SyneLix.IBDDiskApp.Core.Validation
             RuleFor(x => x.PatientDOB).GreaterThan(DateTime.MinValue).WithMessage(loc.GetResource("errorBirthYear")).
             MustAsync(async (request, dob, cancellationToken) =>
             {
-                return await GetAge(dob);
+                return await IsAdult(dob);
             }).WithMessage(loc.GetResource("errorBirthYear")); ;
         }
 
-        public async Task<bool> GetAge(DateTime DOB)
+        public async Task<bool> IsAdult(DateTime DOB)
         {
-            bool available = false;
+            bool isAdult = false;
             var today = DateTime.Today;
             var age = today.Year - DOB.Year;
             var m = today.Month - DOB.Month;
@@ -31,8 +31,8 @@ namespace SyneLix.IBDDiskApp.Core.Validation
                 age--;
             }
             if (age >= 18)
-                available = true;
-            return available;
+                isAdult = true;
+            return isAdult;
         }
 
 

@@ -10,18 +10,18 @@ namespace SyneLix.IBDDiskApp.Core.Validator
     {
         public AddPatientDOBValidator(ILocalizeResources loc)
         {
-            RuleFor(x => x.PatientDOB).GreaterThan(DateTime.MinValue).WithMessage(loc.GetResource("errorBirthYear")).MustAsync(async (request, dob, cancellationToken) => await GetAge(dob)).WithMessage(loc.GetResource("errorBirthYear"));
+            RuleFor(x => x.PatientDOB).GreaterThan(DateTime.MinValue).WithMessage(loc.GetResource("errorBirthYear")).MustAsync(async (request, dob, cancellationToken) => await IsAdult(dob)).WithMessage(loc.GetResource("errorBirthYear"));
         }
-        public async Task<bool> GetAge(DateTime DOB)
+        public async Task<bool> IsAdult(DateTime DOB)
         {
-            bool available = false;
+            bool isAdult = false;
             var today = DateTime.Today;
             var age = today.Year - DOB.Year;
             if (DOB.Date > today.AddYears(-age)) age--;
             if (!(age < 18))
-                available = true;
+                isAdult = true;
 
-            return available;
+            return isAdult;
         }
     }
 }

@@ -125,8 +125,8 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                 mAssessment.IsOffline = true;
 
 
-                var savedUser = _localDatabaseContext.AssessmentRepository.Save(mAssessment);
-                if (savedUser)
+                var assessmentSaved = _localDatabaseContext.AssessmentRepository.Save(mAssessment);
+                if (assessmentSaved)
                     success = true;
                 else
                     _messenger.ShowMessage(_localizeResources.GetResource("Error"), _localizeResources.GetResource("AssessmentNotSubmitted"), _localizeResources.GetResource("ErrorPositiveButton"), null);
@@ -155,8 +155,7 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
         {
             try
             {
-                var patientID = _localDatabaseContext.UserInfoRepository.Get();
-                return patientID;
+                return _localDatabaseContext.UserInfoRepository.Get();
             }
             catch (Exception)
             {

@@ -46,20 +46,20 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
 
         public List<IAssessment> GetAllAssessmentsFromDB(string patientID = null)
         {
-            List<IAssessment> temp = null;
+            List<IAssessment> assessments = null;
             if (patientID == null)
             {
                 var userInfo = _localDatabaseContext.UserInfoRepository.Get();
                 if (userInfo != null)
                 {
-                    temp = _localDatabaseContext.AssessmentRepository.GetAssessments(userInfo.UserId).ToList();
+                    assessments = _localDatabaseContext.AssessmentRepository.GetAssessments(userInfo.UserId).ToList();
                 }
             }
             else
             {
-                temp = _localDatabaseContext.AssessmentRepository.GetAssessments(patientID).ToList();
+                assessments = _localDatabaseContext.AssessmentRepository.GetAssessments(patientID).ToList();
             }
-            return temp;
+            return assessments;
 
 
         }
@@ -71,59 +71,59 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
             {
                 if (Core.Classes.AppSettings.UserType == "HCP")
                 { 
-                    var userdata = _localDatabaseContext.PatientRepository.Get(this.PatientID);
+                    var patient = _localDatabaseContext.PatientRepository.Get(this.PatientID);
 
-                    if (userdata != null)
+                    if (patient != null)
                     {
-                        if (userdata.FirstName != null && userdata.LastName != null &&
-                            !userdata.LastName.Equals("") && !userdata.FirstName.Equals(""))
+                        if (patient.FirstName != null && patient.LastName != null &&
+                            !patient.LastName.Equals("") && !patient.FirstName.Equals(""))
                         {
-                            GraphPatientID = userdata.PatientId;
-                            PatientName = userdata.FirstName + " " + userdata.LastName;
-                            FirstName = userdata.FirstName;
+                            GraphPatientID = patient.PatientId;
+                            PatientName = patient.FirstName + " " + patient.LastName;
+                            FirstName = patient.FirstName;
                         }
-                        else if (userdata.FirstName != null && !userdata.FirstName.Equals(""))
+                        else if (patient.FirstName != null && !patient.FirstName.Equals(""))
                         {
-                            GraphPatientID = userdata.PatientId;
-                            PatientName = userdata.FirstName;
-                            FirstName = userdata.FirstName;
+                            GraphPatientID = patient.PatientId;
+                            PatientName = patient.FirstName;
+                            FirstName = patient.FirstName;
                         }
-                        else if (userdata.LastName != null && !userdata.LastName.Equals(""))
+                        else if (patient.LastName != null && !patient.LastName.Equals(""))
                         {
-                            GraphPatientID = userdata.PatientId;
-                            PatientName = userdata.LastName;
-                            FirstName = userdata.LastName;
+                            GraphPatientID = patient.PatientId;
+                            PatientName = patient.LastName;
+                            FirstName = patient.LastName;
                         }
                         else
                         {
                             GraphPatientID = "";
-                            PatientName = userdata.PatientId;
-                            FirstName = userdata.PatientId;
+                            PatientName = patient.PatientId;
+                            FirstName = patient.PatientId;
                         }
 
-                        if (userdata.DOB != null)
+                        if (patient.DOB != null)
                         {
-                            DateTime.TryParseExact(userdata.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt);
+                            DateTime.TryParseExact(patient.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt);
                             if (dt > DateTime.MinValue)
                             {
-                                if (userdata.FirstName != null && userdata.LastName != null &&
-                                    !userdata.LastName.Equals("") && !userdata.FirstName.Equals(""))
+                                if (patient.FirstName != null && patient.LastName != null &&
+                                    !patient.LastName.Equals("") && !patient.FirstName.Equals(""))
                                 {
-                                    PatientName = userdata.FirstName + " " + userdata.LastName + "(" + HelperMethods.GetCurrentAge(dt).ToString() + ")";
+                                    PatientName = patient.FirstName + " " + patient.LastName + "(" + HelperMethods.GetCurrentAge(dt).ToString() + ")";
                                 }
-                                else if (userdata.FirstName != null && !userdata.FirstName.Equals(""))
+                                else if (patient.FirstName != null && !patient.FirstName.Equals(""))
                                 {
-                                    PatientName = userdata.FirstName + "(" + HelperMethods.GetCurrentAge(dt).ToString() + ")";
+                                    PatientName = patient.FirstName + "(" + HelperMethods.GetCurrentAge(dt).ToString() + ")";
 
                                 }
-                                else if (userdata.LastName != null && !userdata.LastName.Equals(""))
+                                else if (patient.LastName != null && !patient.LastName.Equals(""))
                                 {
-                                    PatientName = userdata.LastName + "(" + HelperMethods.GetCurrentAge(dt).ToString() + ")";
+                                    PatientName = patient.LastName + "(" + HelperMethods.GetCurrentAge(dt).ToString() + ")";
 
                                 }
                                 else
                                 {
-                                    PatientName = userdata.PatientId + "(" + HelperMethods.GetCurrentAge(dt).ToString() + ")";
+                                    PatientName = patient.PatientId + "(" + HelperMethods.GetCurrentAge(dt).ToString() + ")";
 
                                 }
                             }
@@ -132,24 +132,24 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                 }
                 else
                 {
-                    var yourdata = _localDatabaseContext.UserInfoRepository.Get();
-                    if (yourdata != null)
+                    var user = _localDatabaseContext.UserInfoRepository.Get();
+                    if (user != null)
                     {
 
                         GraphPatientID = "";
 
-                        PatientName = yourdata.FirstName + " " + yourdata.LastName;
+                        PatientName = user.FirstName + " " + user.LastName;
 
-                        if (yourdata.DOB != null)
+                        if (user.DOB != null)
                         {
-                            DateTime.TryParseExact(yourdata.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt);
+                            DateTime.TryParseExact(user.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt);
                             if (dt > DateTime.MinValue)
                             {
-                                PatientName = yourdata.FirstName + " " + yourdata.LastName + "(" + HelperMethods.GetCurrentAge(dt).ToString() + ")";
+                                PatientName = user.FirstName + " " + user.LastName + "(" + HelperMethods.GetCurrentAge(dt).ToString() + ")";
                             }
                         }
 
-                        FirstName = yourdata.FirstName;
+                        FirstName = user.FirstName;
                     }
                 }
             }

@@ -43,8 +43,8 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels
                     }
 
                     user.NextAssessmentDate = date.ToLocalTime();
-                    bool pinSaved = _localDatabaseContext.UserInfoRepository.Save(user);
-                    if (pinSaved)
+                    bool saved = _localDatabaseContext.UserInfoRepository.Save(user);
+                    if (saved)
                     {
                         _Notifier.SetLocalNotification(date.ToLocalTime());
                         result = true;
@@ -109,8 +109,8 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels
 
                     user.SnoozeDateTime = date;
                     user.IsSnoozeEnabled = true;
-                    bool pinSaved = _localDatabaseContext.UserInfoRepository.Save(user);
-                    if (pinSaved)
+                    bool saved = _localDatabaseContext.UserInfoRepository.Save(user);
+                    if (saved)
                     {
                         result = true;
                         _Notifier.SetLocalNotification(date);

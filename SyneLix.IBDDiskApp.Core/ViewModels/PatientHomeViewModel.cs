@@ -249,8 +249,8 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels
                 if (user != null)
                 {
                     user.NextAssessmentDate = date.ToUniversalTime();
-                    bool pinSaved = _localDatabaseContext.UserInfoRepository.Save(user);
-                    if (pinSaved)
+                    bool saved = _localDatabaseContext.UserInfoRepository.Save(user);
+                    if (saved)
                     {
                         result = true;
                     }

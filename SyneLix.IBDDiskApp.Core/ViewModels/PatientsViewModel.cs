@@ -46,11 +46,11 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
 
         public bool DeleteItemFromDB(string patientID)
         {
-            var deleteTask = _localDatabaseContext.PatientRepository.Remove(patientID);
-            if (deleteTask)
+            var removed = _localDatabaseContext.PatientRepository.Remove(patientID);
+            if (removed)
             {
 
-            deleteTask = _localDatabaseContext.AssessmentRepository.RemoveAllAssessments(patientID);
+            removed = _localDatabaseContext.AssessmentRepository.RemoveAllAssessments(patientID);
             return true;
             }
             else

@@ -39,12 +39,12 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
 
         public bool ValidatePin(string pin)
         {
-            var userInfo = false;
+            var isValid = false;
             try
             {
                 var devicePin = _localDatabaseContext.UserInfoRepository.Get();
-                userInfo = !string.IsNullOrEmpty(devicePin.PIN) && devicePin.PIN == pin;
-                if (!userInfo)
+                isValid = !string.IsNullOrEmpty(devicePin.PIN) && devicePin.PIN == pin;
+                if (!isValid)
                 {
                     _messenger.ShowMessage(_localizeResources.GetResource("Error"), _localizeResources.GetResource("errorPinWrong"), _localizeResources.GetResource("ErrorPositiveButton"), null);
                 }
@@ -52,9 +52,9 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
             }
             catch (Exception)
             {
-                userInfo = false;
+                isValid = false;
             }
-            return userInfo;
+            return isValid;
         }
 
 
@@ -128,73 +128,71 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
 
         public bool ClearDB()
         {
-            bool btask = false;
+            bool success = false;
             try
             {
-                var result = _localDatabaseContext.ClearDatabase();
-                btask = result;
+                success = _localDatabaseContext.ClearDatabase();
                 
             }
             catch (Exception)
             {
-                btask = false;
+                success = false;
             }
-            return btask;
+            return success;
         }
 
 
 
         public bool ClearPatientsData()
         {
-            bool btask = false;
+            bool success = false;
             try
             {
                var result = _localDatabaseContext.PatientRepository.RemoveAll();
                 if (result)
                     result = _localDatabaseContext.AssessmentRepository.RemoveAll();
-                btask = result;
+                success = result;
 
             }
             catch (Exception)
             {
-                btask = false;
+                success = false;
             }
-            return btask;
+            return success;
         }
 
 
         public bool UpdateDB(ImportBackupDataModel dataModel)
         {
-           bool btask = false;
+           bool success = false;
            bool saveFailed = false;
-            var dModel = dataModel;
-            var userType = dModel.UserType;
+            var userType = dataModel.UserType;
             try
             {
 
 
 
                 var currentUser = _localDatabaseContext.UserInfoRepository.Get();
-                var cUserID = currentUser.UserId;
+                var currentUserId = currentUser.UserId;
               
                 if (currentUser.UserType.Equals("HCP"))
                 {
 
                   
-                    foreach (ImportPatientInfoDataModel ipModel in dModel.ExportInfo)
+                    foreach (ImportPatientInfoDataModel ipModel in dataModel.ExportInfo)
                     {
-                        var mPatiets = _localDatabaseContext.PatientRepository.Get(ipModel.PatientId.ToUpper());
-                        if (mPatiets == null)
+                        var patient = _localDatabaseContext.PatientRepository.Get(ipModel.PatientId.ToUpper());
+                        if (patient == null)
                         {
-                            mPatiets = Mvx.Resolve<IPatient>();
-                            mPatiets.PatientId=( ipModel.PatientId.ToUpper());
+                            patient = Mvx.Resolve<IPatient>();
+                            patient.PatientId= ipModel.PatientId.ToUpper();
                         }
-                        mPatiets.FirstName=( ipModel.FirstName);
-                        mPatiets.LastName=( ipModel.LastName);
-                        mPatiets.DOB= ipModel.DOB;
+                        patient.FirstName= ipModel.FirstName;
+                        patient.LastName= ipModel.LastName;
+                        patient.DOB= ipModel.DOB;
 
-                        var result = _localDatabaseContext.PatientRepository.Save(mPatiets);
-                        if (result)
+                        var patientSaved = _localDatabaseContext.PatientRepository.Save(patient);
+                        if (patientSaved)
                         {
                             foreach (BackupAssessmentDataModel bModel in ipModel.Assessments)
                             {
@@ -206,7 +204,7 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                                     mAssessment.APIID = bModel.APIID;
                                 }
                                 mAssessment.Patient_Id = bModel.Patient_Id.ToUpper();
-                                mAssessment.AssessmentId =(bModel.AssessmentId);
+                                mAssessment.AssessmentId = bModel.AssessmentId;
                                 mAssessment.Assessment_Date = bModel.Assessment_Date;
                                 mAssessment.Assessment_Score = bModel.Assessment_Score;
                                 mAssessment.Abdominal_pain = bModel.Abdominal_pain;
@@ -223,9 +221,9 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                                 mAssessment.Sleep = bModel.Sleep;
                                 mAssessment.Test_Takenby = bModel.Test_Takenby;
 
-                               var result2 = _localDatabaseContext.AssessmentRepository.Save(mAssessment);
-                                btask=result2;
-                                saveFailed |= !result2;
+                               var assessmentSaved = _localDatabaseContext.AssessmentRepository.Save(mAssessment);
+                                success = assessmentSaved;
+                                saveFailed |= !assessmentSaved;
                             }
                         }
                     }
@@ -234,11 +232,11 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                 else
                 {
                  
-                    foreach (ImportPatientInfoDataModel ipModel in dModel.ExportInfo)
+                    foreach (ImportPatientInfoDataModel ipModel in dataModel.ExportInfo)
                     {
 
 
-                        btask = true;
+                        success = true;
                         foreach (BackupAssessmentDataModel bModel in ipModel.Assessments)
                         {
                             var mAssessment = _localDatabaseContext.AssessmentRepository.GetLatestAssessment(bModel.APIID);
@@ -248,8 +246,8 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                                 mAssessment = Mvx.Resolve<IAssessment>();
                                 mAssessment.APIID = bModel.APIID;
                             }
-                            mAssessment.Patient_Id = cUserID;
-                            mAssessment.AssessmentId = (bModel.AssessmentId);
+                            mAssessment.Patient_Id = currentUserId;
+                            mAssessment.AssessmentId = bModel.AssessmentId;
                             mAssessment.Assessment_Date = bModel.Assessment_Date;
                             mAssessment.Assessment_Score = bModel.Assessment_Score;
                             mAssessment.Abdominal_pain = bModel.Abdominal_pain;
@@ -266,9 +264,9 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                             mAssessment.Sleep = bModel.Sleep;
                             mAssessment.Test_Takenby = bModel.Test_Takenby;
 
-                            var result2 = _localDatabaseContext.AssessmentRepository.Save(mAssessment);
-                            btask = result2;
-                            saveFailed |= !result2;
+                            var assessmentSaved = _localDatabaseContext.AssessmentRepository.Save(mAssessment);
+                            success = assessmentSaved;
+                            saveFailed |= !assessmentSaved;
                         }
                     }
 
@@ -278,36 +276,29 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
             }
             catch (Exception)
             {
-                btask = false;
+                success = false;
             }
-            return btask && !saveFailed;
+            return success && !saveFailed;
         }
 
         public bool CreateDB(ImportBackupDataModel dataModel)
         {
-              bool btask = false;
+              bool success = false;
               bool saveFailed = false;
-            var dModel = dataModel;
-            var userType = dModel.UserType;
+            var userType = dataModel.UserType;
             try
             {
               
                 var currentUser = _localDatabaseContext.UserInfoRepository.Get();
-                string pin = "";
                 if (currentUser == null) { currentUser = Mvx.Resolve<IUserInfo>(); }
-                else
-                {
- 
-                    pin = Pin;
-                }
 
-                currentUser.UserId =( dModel.UserId);
-                currentUser.UserType =( dModel.UserType);
+                currentUser.UserId = dataModel.UserId;
+                currentUser.UserType = dataModel.UserType;
                 currentUser.PIN = Pin;
 
-                currentUser.FirstName =( dModel.FirstName);
-                currentUser.LastName =( dModel.LastName);
-                currentUser.DOB = dModel.DOB;
+                currentUser.FirstName = dataModel.FirstName;
+                currentUser.LastName = dataModel.LastName;
+                currentUser.DOB = dataModel.DOB;
                 var notifier = Mvx.Resolve<INotifier>();
                 if (currentUser.NextAssessmentDate != null 
 
@@ -322,42 +313,41 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                 {
                    
                     //user settings
-                    currentUser.NotificationMessage =( dModel.NotificationMessage);
-                    currentUser.NextAssessmentDate = dModel.NextAssessmentDate;
-                    currentUser.SnoozeValue = dModel.SnoozeValue;
-                    currentUser.SnoozeDateTime = dModel.SnoozeDateTime;
-                    currentUser.RepeatValue = (dModel.RepeatValue);
+                    currentUser.NotificationMessage = dataModel.NotificationMessage;
+                    currentUser.NextAssessmentDate = dataModel.NextAssessmentDate;
+                    currentUser.SnoozeValue = dataModel.SnoozeValue;
+                    currentUser.SnoozeDateTime = dataModel.SnoozeDateTime;
+                    currentUser.RepeatValue = dataModel.RepeatValue;
 
 
-                    if (dModel.NextAssessmentDate.HasValue && dModel.NextAssessmentDate.Value.DateTime.ToLocalTime() >= DateTime.Now)
+                    if (dataModel.NextAssessmentDate.HasValue && dataModel.NextAssessmentDate.Value.DateTime.ToLocalTime() >= DateTime.Now)
                     {
                         notifier.SetLocalNotification(currentUser.NextAssessmentDate.Value.DateTime.ToLocalTime());
                     }
 
                 }
 
-            var result= _localDatabaseContext.UserInfoRepository.Save(currentUser);
-                btask = result;
-                if (btask)
+            success = _localDatabaseContext.UserInfoRepository.Save(currentUser);
+                if (success)
                 {
                     SetUserType();
                     if (userType.Equals("HCP"))
                     {
-                        var mPatients = _localDatabaseContext.PatientRepository.Get();
-                        if (mPatients == null)
+                        var patient = _localDatabaseContext.PatientRepository.Get();
+                        if (patient == null)
                         {
-                            mPatients = Mvx.Resolve<IPatient>();
+                            patient = Mvx.Resolve<IPatient>();
                         }
 
-                        foreach (ImportPatientInfoDataModel ipModel in dModel.ExportInfo)
+                        foreach (ImportPatientInfoDataModel ipModel in dataModel.ExportInfo)
                         {
-                                mPatients.PatientId =( ipModel.PatientId.ToUpper());
-                            mPatients.FirstName =( ipModel.FirstName);
-                                mPatients.LastName =( ipModel.LastName);
-                                mPatients.DOB = ipModel.DOB;
+                                patient.PatientId = ipModel.PatientId.ToUpper();
+                            patient.FirstName = ipModel.FirstName;
+                                patient.LastName = ipModel.LastName;
+                                patient.DOB = ipModel.DOB;
 
-                        var result2= _localDatabaseContext.PatientRepository.Save(mPatients);
-                            if (result2)
+                        var patientSaved= _localDatabaseContext.PatientRepository.Save(patient);
+                            if (patientSaved)
                             {
                                 var mAssessment = _localDatabaseContext.AssessmentRepository.Get();
                                 if (mAssessment == null)
@@ -366,9 +356,9 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                                 }
                                 foreach (BackupAssessmentDataModel bModel in ipModel.Assessments)
                                 {
-                                    mAssessment.Patient_Id =( bModel.Patient_Id.ToUpper());
-                                    mAssessment.APIID =( bModel.APIID);
-                                    mAssessment.AssessmentId =( bModel.AssessmentId);
+                                    mAssessment.Patient_Id = bModel.Patient_Id.ToUpper();
+                                    mAssessment.APIID = bModel.APIID;
+                                    mAssessment.AssessmentId = bModel.AssessmentId;
                                     mAssessment.Assessment_Date = bModel.Assessment_Date;
                                     mAssessment.Assessment_Score = bModel.Assessment_Score;
                                     mAssessment.Abdominal_pain = bModel.Abdominal_pain;
@@ -385,9 +375,9 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                                     mAssessment.Sleep = bModel.Sleep;
                                     mAssessment.Test_Takenby = bModel.Test_Takenby;
 
-                              var result3=  _localDatabaseContext.AssessmentRepository.Save(mAssessment);
-                                    btask = result3;
-                                    saveFailed |= !result3;
+                              var assessmentSaved =  _localDatabaseContext.AssessmentRepository.Save(mAssessment);
+                                    success = assessmentSaved;
+                                    saveFailed |= !assessmentSaved;
                                 }
                             }
                         }
@@ -400,13 +390,13 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                         {
                             mAssessment = Mvx.Resolve<IAssessment>();
                         }
-                        foreach (ImportPatientInfoDataModel ipModel in dModel.ExportInfo)
+                        foreach (ImportPatientInfoDataModel ipModel in dataModel.ExportInfo)
                         {
                             foreach (BackupAssessmentDataModel bModel in ipModel.Assessments)
                             {
-                                mAssessment.Patient_Id =( bModel.Patient_Id);
-                                mAssessment.APIID =( bModel.APIID);
-                                mAssessment.AssessmentId =( bModel.AssessmentId);
+                                mAssessment.Patient_Id = bModel.Patient_Id;
+                                mAssessment.APIID = bModel.APIID;
+                                mAssessment.AssessmentId = bModel.AssessmentId;
                                 mAssessment.Assessment_Date = bModel.Assessment_Date;
                                 mAssessment.Assessment_Score = bModel.Assessment_Score;
                                 mAssessment.Abdominal_pain = bModel.Abdominal_pain;
@@ -423,9 +413,9 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                                 mAssessment.Sleep = bModel.Sleep;
                                 mAssessment.Test_Takenby = bModel.Test_Takenby;
 
-                               var result2= _localDatabaseContext.AssessmentRepository.Save(mAssessment);
-                                btask = result2;
-                                saveFailed |= !result2;
+                               var assessmentSaved = _localDatabaseContext.AssessmentRepository.Save(mAssessment);
+                                success = assessmentSaved;
+                                saveFailed |= !assessmentSaved;
                             }
 
                         }
@@ -437,9 +427,9 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
             }
             catch (Exception)
             {
-                btask = false;
+                success = false;
             }
-            return btask && !saveFailed;
+            return success && !saveFailed;
         }
 
         public async Task<bool> SaveHCPData(string pin)
@@ -454,8 +444,8 @@ namespace  SyneLix.IBDDiskApp.Core.ViewModels
                     user = Mvx.Resolve<IUserInfo>();
                     user.UserId = Guid.NewGuid().ToString();
                 }
-                user.PIN = (Pin);
-                user.UserType = ("HCP");
+                user.PIN = Pin;
+                user.UserType = "HCP";
 
                 var pinSaved = _localDatabaseContext.UserInfoRepository.Save(user);
                 if (pinSaved)

@@ -110,12 +110,12 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels
             {
                 if (PatientDOB != DateTime.MinValue)
                 {
-                    var validatordob = Mvx.IocConstruct<DOBValidator>();
-                    var result2 = await validatordob.ValidateAsync(this);
-                    result = result2.IsValid;
+                    var dobValidator = Mvx.IocConstruct<DOBValidator>();
+                    var dobResults = await dobValidator.ValidateAsync(this);
+                    result = dobResults.IsValid;
                     if (!result)
                     {
-                        _messenger.ShowMessage(_localizeResources.GetResource("Error"), result2.Errors[0].ErrorMessage, _localizeResources.GetResource("ErrorPositiveButton"));
+                        _messenger.ShowMessage(_localizeResources.GetResource("Error"), dobResults.Errors[0].ErrorMessage, _localizeResources.GetResource("ErrorPositiveButton"));
                     }
                 }
             }

@@ -20,8 +20,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels
             bool status = false;
             try
             {
-                var result= _localDatabaseContext.ClearDatabase();
-                status = result;
+                status = _localDatabaseContext.ClearDatabase();
             }
             catch (Exception)
             {

@@ -21,7 +21,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Patient
         private string _firstName;
         public string DateOfBirth;
 		private string _lastName;
-		private string _birthYear;
+		private string _dob;
 		private string _PatientID;
 		public DateTime PatientDOB;
 
@@ -50,9 +50,9 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Patient
                     newpatient.LastName = LastName;
                     newpatient.DOB = DOB;
 
-                    bool pinSaved = _localDatabaseContext.PatientRepository.Save(newpatient);
+                    bool patientSaved = _localDatabaseContext.PatientRepository.Save(newpatient);
 
-                    if (pinSaved)
+                    if (patientSaved)
                     {
                         success = true;
                         
@@ -177,8 +177,8 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Patient
 
         public string DOB
         {
-            get { return _birthYear; }
-            set { _birthYear = value; }
+            get { return _dob; }
+            set { _dob = value; }
         }
 
         public string PatientID

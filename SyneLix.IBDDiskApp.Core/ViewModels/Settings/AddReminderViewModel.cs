@@ -60,9 +60,9 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Settings
                     user.RepeatValue = RepeatValue;
                     user.SnoozeValue = SnoozeValue;                    
 
-                    bool pinSaved = _localDatabaseContext.UserInfoRepository.Save(user);
+                    bool saved = _localDatabaseContext.UserInfoRepository.Save(user);
 
-                    if (pinSaved)
+                    if (saved)
                     {
                         result = true;
                         _Notifier.SetLocalNotification(SelectedDate);
@@ -84,7 +84,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Settings
                 IUserInfo user = _localDatabaseContext.UserInfoRepository.Get();
                 if (user != null)
                 {
-					if (user.NextAssessmentDate.HasValue && user.NextAssessmentDate.HasValue)
+					if (user.NextAssessmentDate.HasValue)
 					{
 						SelectedDate = user.NextAssessmentDate.Value.LocalDateTime;
                     NotificationMessage = user.NotificationMessage;

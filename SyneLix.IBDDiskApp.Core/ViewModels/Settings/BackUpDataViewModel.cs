@@ -42,12 +42,12 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Settings
 		public List<ExportPatientInfoDataModel> BackupApplicationInfo()
 		{
 			List<ExportPatientInfoDataModel> exportInfo = new List<ExportPatientInfoDataModel>();
-			var patientsInfo = Mvx.IocConstruct<PatientsViewModel>();
-			var historyInfo = Mvx.IocConstruct<HistoryViewModel>();
+			var patientsViewModel = Mvx.IocConstruct<PatientsViewModel>();
+			var historyViewModel = Mvx.IocConstruct<HistoryViewModel>();
 			if (AppSettings.UserType.Equals("HCP")) // if user HCP
 			{
 				//get all patient details
-				var patients = patientsInfo.GetAllPatientsFromDB();
+				var patients = patientsViewModel.GetAllPatientsFromDB();
 				foreach (IPatient patient in patients)
 				{
 					//local variable creation
@@ -57,7 +57,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Settings
 						FirstName = patient.FirstName,
 						LastName = patient.LastName,
 						DOB = patient.DOB,
-						Assessments = historyInfo.GetAllAssessmentsFromDB(patient.PatientId)
+						Assessments = historyViewModel.GetAllAssessmentsFromDB(patient.PatientId)
 					};
 					exportInfo.Add(info);
 
@@ -72,7 +72,7 @@ namespace SyneLix.IBDDiskApp.Core.ViewModels.Settings
 					FirstName = user.FirstName,
 					LastName = user.LastName,
 					DOB = user.DOB,
-					Assessments = historyInfo.GetAllAssessmentsFromDB(null)
+					Assessments = historyViewModel.GetAllAssessmentsFromDB(null)
 				};
 				exportInfo.Add(info);
 			}
