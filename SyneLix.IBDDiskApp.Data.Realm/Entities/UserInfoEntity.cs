@@ -144,7 +144,7 @@ namespace SyneLix.IBDDiskApp.Data.Realm.Entities
         [WovenProperty]
         public bool IsSnoozeEnabled
         {
-            get { return IsManaged ? (bool)this.GetBooleanValue(nameof(IsSnoozeEnabled)) : this.isSnoozeEnabled; }
+            get { return IsManaged ? this.GetBooleanValue(nameof(IsSnoozeEnabled)) : this.isSnoozeEnabled; }
             set { if (IsManaged) { this.SetBooleanValue(nameof(IsSnoozeEnabled), value); } else { this.isSnoozeEnabled = value; RaisePropertyChanged("IsSnoozeEnabled"); } }
         }
 

@@ -32,9 +32,8 @@ namespace SyneLix.IBDDiskApp.Data.Realm.Repositories
         {
             try
             {
-                var asses = new Assessment();          
-                var assesList = _context.All<AssessmentEntity>().FirstOrDefault();
-                return _mapper.Map<Assessment>(assesList);
+                var entity = _context.All<AssessmentEntity>().FirstOrDefault();
+                return _mapper.Map<Assessment>(entity);
             }
             catch
             {
@@ -48,7 +47,7 @@ namespace SyneLix.IBDDiskApp.Data.Realm.Repositories
                 var list = new List<IAssessment>();
                 foreach (var item in result)
                 {
-                    var mappedItem = (IAssessment)_mapper.Map<Assessment>(item);
+                    var mappedItem = _mapper.Map<Assessment>(item);
                     list.Add(mappedItem);
                 }
                 return list;
@@ -72,7 +71,7 @@ namespace SyneLix.IBDDiskApp.Data.Realm.Repositories
             var result = new List<IAssessment>();
             var assessments =  _context.All<AssessmentEntity>().Where(i => i.Patient_Id == patientId);
             foreach(var item in assessments){
-                var mappedItem = (IAssessment)_mapper.Map<Assessment>(item);
+                var mappedItem = _mapper.Map<Assessment>(item);
                 result.Add(mappedItem);
             }
 

@@ -30,18 +30,16 @@ namespace SyneLix.IBDDiskApp.Data.Realm.Repositories
 
         public IPatient Get()
         {
-           var users = new Patient();            
-           var PatinetList = _context.All<PatientEntity>().FirstOrDefault();       
-           return _mapper.Map<Patient>(PatinetList);
+           var entity = _context.All<PatientEntity>().FirstOrDefault();       
+           return _mapper.Map<Patient>(entity);
             
         }
 
         public IPatient Get(string patinetId)
         {
             try{
-                var users = new Patient();          
-                var PatinetList = _context.All<PatientEntity>().Where(p => p.PatientId == patinetId).SingleOrDefault();                    
-                return _mapper.Map<Patient>(PatinetList);                     
+                var entity = _context.All<PatientEntity>().Where(p => p.PatientId == patinetId).SingleOrDefault();                    
+                return _mapper.Map<Patient>(entity);                     
             }catch(Exception ex){
                 string messege = ex.Message;
             }
@@ -52,23 +50,23 @@ namespace SyneLix.IBDDiskApp.Data.Realm.Repositories
         public IList<IPatient> GetAllPatinet()
         {
             
-            IList<IPatient> userList = new List<IPatient>();
+            IList<IPatient> patients = new List<IPatient>();
             try
             {
                 var results = _context.All<PatientEntity>();
                 foreach (var patinet in results)
                 {
-                    userList.Add(_mapper.Map<Patient>(patinet));
+                    patients.Add(_mapper.Map<Patient>(patinet));
                 }
 
             }
             catch (Exception ex)
             {
-                userList = null;
+                patients = null;
                 string messege = ex.Message;
             }
 
-            return userList;
+            return patients;
             
         }
 

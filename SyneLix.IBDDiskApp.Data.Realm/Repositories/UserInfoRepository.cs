@@ -32,9 +32,8 @@ namespace SyneLix.IBDDiskApp.Data.Realm.Repositories
         {
             try
             {             
-                var users = new UserInfo();
-                var UserInfoList = _context.All<UserInfoEntity>().FirstOrDefault();       
-                return _mapper.Map<UserInfo>(UserInfoList);
+                var entity = _context.All<UserInfoEntity>().FirstOrDefault();       
+                return _mapper.Map<UserInfo>(entity);
             }
             catch
             {
@@ -60,8 +59,8 @@ namespace SyneLix.IBDDiskApp.Data.Realm.Repositories
                      }
                 }
 
-                var UserInfoEntities = _mapper.Map<UserInfoEntity>(userinfo);
-                _context.Add(UserInfoEntities, true);
+                var entity = _mapper.Map<UserInfoEntity>(userinfo);
+                _context.Add(entity, true);
 
                 transaction.Commit();
                 answer = true;
