@@ -35,12 +35,12 @@ namespace SyneLix.IBDDiskApp.Droid
                 return;
             }
             
-            PrintDocumentInfo builder = new PrintDocumentInfo.Builder("AssessmentResult")
+            PrintDocumentInfo documentInfo = new PrintDocumentInfo.Builder("AssessmentResult")
             .SetContentType(PrintContentType.Document)
             .SetPageCount(1)
             .Build();
 
-            callback.OnLayoutFinished(builder, true);   
+            callback.OnLayoutFinished(documentInfo, true);   
         }
 
         public override void OnWrite(PageRange[] pages, ParcelFileDescriptor destination, CancellationSignal cancellationSignal, WriteResultCallback callback)

@@ -341,7 +341,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
 
         private void ShowCustomAlert()
         {
-            CustomAlertDialog customAlertDialog = (CustomAlertDialog)CustomAlertDialog.NewInstance(false, null, Resources.GetString(Resource.String.reminder_save_message), null, this.Resources.GetString(Resource.String.ok), true);
+            CustomAlertDialog customAlertDialog = CustomAlertDialog.NewInstance(false, null, Resources.GetString(Resource.String.reminder_save_message), null, this.Resources.GetString(Resource.String.ok), true);
             customAlertDialog.SetListner(this);
             customAlertDialog.Show(this.SupportFragmentManager.BeginTransaction(), "dialog");
         }

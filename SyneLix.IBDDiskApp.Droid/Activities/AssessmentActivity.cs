@@ -41,7 +41,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
         View Line, VerticalLine;
         RelativeLayout rlPatientDetails;
         RelativeLayout rlHelpText;
-        float Sweepangle = 36;
+        float Sweepangle = AppConstants.KeyDegreeSeparate;
         float startDegree;
         int CurrentQuestion = 1;
         CustomAlertDialog alertDialog;
@@ -254,7 +254,6 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                                 break;
                         }
 
-                        var config = this.Resources.Configuration;
                         var preference = PreferenceManager.GetDefaultSharedPreferences(this);
 
                         string lang = preference.GetString("language", "");
@@ -782,7 +781,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
             if(startDegree >=360)
             {
                 startDegree = 0;
-                Sweepangle = 36;
+                Sweepangle = AppConstants.KeyDegreeSeparate;
             }
             var rotateAnimaion = ObjectAnimator.OfFloat(imgWheel, "rotation", startDegree,startDegree + Sweepangle);
             rotateAnimaion.SetDuration(1200);
@@ -809,7 +808,7 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
             if(startDegree<=-360)
             {
                 startDegree = 0;
-                Sweepangle = 36;
+                Sweepangle = AppConstants.KeyDegreeSeparate;
             }
             var rotateAnimaion = ObjectAnimator.OfFloat(imgWheel, "rotation", startDegree,  startDegree - Sweepangle);
             rotateAnimaion.SetDuration(1200);
@@ -916,9 +915,9 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                 case 108:
                     CurrentQuestion = 8;
                     imgSlice.SetBackgroundResource(Resource.Drawable.oval_eight);
-                    var tenthQuestion = this.Resources.GetString(Resource.String.question_eight);
-                    tenthQuestion = Regex.Replace(tenthQuestion, @"\t|\n|\r", " ");
-                    tvQuestionTitle.SetText(tenthQuestion, TextView.BufferType.Normal);
+                    var eighthQuestion = this.Resources.GetString(Resource.String.question_eight);
+                    eighthQuestion = Regex.Replace(eighthQuestion, @"\t|\n|\r", " ");
+                    tvQuestionTitle.SetText(eighthQuestion, TextView.BufferType.Normal);
                     tvQuestionTitle.SetTextColor(HelperMethods.GetColorFromResourceId(Resource.Color.option_eight, this));
                     tvQuestionMessage.SetText(Resource.String.reason_eight);
                     break;
@@ -1022,9 +1021,9 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                 case -252:
                     CurrentQuestion = 8;
                     imgSlice.SetBackgroundResource(Resource.Drawable.oval_eight);
-                    var eight1Question = this.Resources.GetString(Resource.String.question_eight);
-                    eight1Question = Regex.Replace(eight1Question, @"\t|\n|\r", " ");
-                    tvQuestionTitle.SetText(eight1Question, TextView.BufferType.Normal);
+                    var eighthQuestion1 = this.Resources.GetString(Resource.String.question_eight);
+                    eighthQuestion1 = Regex.Replace(eighthQuestion1, @"\t|\n|\r", " ");
+                    tvQuestionTitle.SetText(eighthQuestion1, TextView.BufferType.Normal);
                     tvQuestionTitle.SetTextColor(HelperMethods.GetColorFromResourceId(Resource.Color.option_eight, this));
                     tvQuestionMessage.SetText(Resource.String.reason_eight);
                     break;

@@ -221,9 +221,6 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                                     break;
                             }
 
-                            var resources = Resources;
-
-                            var configuration = resources.Configuration;
                             var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
                             var lang = prefs.GetString("language", "");
                             if (lang.Equals("en"))
@@ -340,9 +337,9 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                 Finish();
         }
 
-        private void GetLatestAssessmentDetails(string aPIID)
+        private void GetLatestAssessmentDetails(string apiId)
         {
-            ViewModel.GetLatestAssessment(aPIID);
+            ViewModel.GetLatestAssessment(apiId);
 
             string dateFormat = "MM-dd-yyyy | hh:mm a";
 
@@ -364,31 +361,31 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
             DicChart.Add(0, chartModel);
 
             chartModel = new ChartModel { FillColor = Resource.Color.sectionSleep, SectionValue = Resources.GetString(Resource.String.sec_sleep), HighScore = ViewModel.SLEEP, LowScore = ViewModel.SLEEP };
-            DicChart.Add(36, chartModel);
+            DicChart.Add(AppConstants.KeyDegreeSeparate, chartModel);
 
             chartModel = new ChartModel { FillColor = Resource.Color.sectionEnergyFatigue, SectionValue = Resources.GetString(Resource.String.sec_energy), HighScore = ViewModel.ENERGY, LowScore = ViewModel.ENERGY };
-            DicChart.Add(72, chartModel);
+            DicChart.Add(AppConstants.KeyDegreeSeparate * 2, chartModel);
 
             chartModel = new ChartModel { FillColor = Resource.Color.sectionPhysicadEmotionalWell, SectionValue = Resources.GetString(Resource.String.sec_emotion), HighScore = ViewModel.EMOTIONS, LowScore = ViewModel.EMOTIONS };
-            DicChart.Add(108, chartModel);
+            DicChart.Add(AppConstants.KeyDegreeSeparate * 3, chartModel);
 
             chartModel = new ChartModel { FillColor = Resource.Color.sectionBodyImage, SectionValue = Resources.GetString(Resource.String.sec_body), HighScore = ViewModel.BODYIMAGE, LowScore = ViewModel.BODYIMAGE };
-            DicChart.Add(144, chartModel);
+            DicChart.Add(AppConstants.KeyDegreeSeparate * 4, chartModel);
 
             chartModel = new ChartModel { FillColor = Resource.Color.sectionSexualFuntion, SectionValue = Resources.GetString(Resource.String.sec_sexual), HighScore = ViewModel.SEXUALFUNCTIONS, LowScore = ViewModel.SEXUALFUNCTIONS };
-            DicChart.Add(180, chartModel);
+            DicChart.Add(AppConstants.KeyDegreeSeparate * 5, chartModel);
 
             chartModel = new ChartModel { FillColor = Resource.Color.sectionJoint, SectionValue = Resources.GetString(Resource.String.sec_joint), HighScore = ViewModel.JOINTPAIN, LowScore = ViewModel.JOINTPAIN };
-            DicChart.Add(216, chartModel);
+            DicChart.Add(AppConstants.KeyDegreeSeparate * 6, chartModel);
 
             chartModel = new ChartModel { FillColor = Resource.Color.sectionAbdominal, SectionValue = Resources.GetString(Resource.String.sec_abdominal), HighScore = ViewModel.ABDOMINALPAIN, LowScore = ViewModel.ABDOMINALPAIN };
-            DicChart.Add(252, chartModel);
+            DicChart.Add(AppConstants.KeyDegreeSeparate * 7, chartModel);
 
             chartModel = new ChartModel { FillColor = Resource.Color.sectionRegulationDeficit, SectionValue = Resources.GetString(Resource.String.sec_regulation), HighScore = ViewModel.REGULATINGDEFECATION, LowScore = ViewModel.REGULATINGDEFECATION };
-            DicChart.Add(288, chartModel);
+            DicChart.Add(AppConstants.KeyDegreeSeparate * 8, chartModel);
 
             chartModel = new ChartModel { FillColor = Resource.Color.sectionInterpersonal, SectionValue = Resources.GetString(Resource.String.sec_interpersonal), HighScore = ViewModel.INTERPERSONALINTERACTIONS, LowScore = ViewModel.INTERPERSONALINTERACTIONS };
-            DicChart.Add(324, chartModel);
+            DicChart.Add(AppConstants.KeyDegreeSeparate * 9, chartModel);
 
             mChart.SetChartValues(DicChart);
             mChart.SetSiglePath(true);
@@ -525,14 +522,14 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
 
                 email.PutExtra(Intent.ExtraSubject, subject);
 
-                string body_date_format_usa = "MM/dd/yyyy";
+                string bodyDateFormat = "MM/dd/yyyy";
 
                 if(AppSettings.CountryCode.Equals("GB") || AppSettings.CountryCode.Equals("AU") || AppSettings.CountryCode.Equals("NZ")){
-                    body_date_format_usa = "dd/MM/yyyy";
+                    bodyDateFormat = "dd/MM/yyyy";
                 }
 
 
-                String body = string.Format(Resources.GetString(Resource.String.lbl_subject_email_body), ViewModel.FirstName, HelperMethods.DisplayFormmatedDate(body_date_format_usa, ViewModel.AssessmentDate));
+                String body = string.Format(Resources.GetString(Resource.String.lbl_subject_email_body), ViewModel.FirstName, HelperMethods.DisplayFormmatedDate(bodyDateFormat, ViewModel.AssessmentDate));
 
                 email.PutExtra(Intent.ExtraText, body);
                 email.PutExtra(Intent.ExtraStream, attachment);

@@ -69,7 +69,6 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
 
                 var prefs = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(this);
                 var language = prefs.GetString("language", "");
-                var code = language + "-" + Core.Classes.AppSettings.CountryCode;
                 if (language.Equals("ar") || language.Equals("he"))
                 {
                     mIndicator.SetCurrentItem(mContent.Count - 1);

@@ -163,7 +163,6 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                                 default:
                                     suffix = "th"; break;
                             }
-                            Android.Content.Res.Configuration configuration = this.Resources.Configuration;
                             ISharedPreferences preferences = PreferenceManager.GetDefaultSharedPreferences(this);
                             string preferredLang = preferences.GetString("language", "");
                             if (preferredLang.Equals("en"))
@@ -276,23 +275,23 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                     ChartModel mModel = new ChartModel { FillColor = Resource.Color.colorEducation, SectionValue = this.Resources.GetString(Resource.String.Education), HighScore = mPast.Edu_work, LowScore = mRecent.Edu_work, HighScoreDate = mPast.Assessment_Date.LocalDateTime, LowScoreDate = mRecent.Assessment_Date.LocalDateTime, ThirdScore = (oldAssessment != null) ? oldAssessment.Edu_work : -1, ThirdScoreDate = (oldAssessment != null) ? oldAssessment.Assessment_Date.LocalDateTime : DateTime.MinValue };
                     mDictionaryChartValues.Add(0, mModel);
                     mModel = new ChartModel { FillColor = Resource.Color.colorSleep, SectionValue = this.Resources.GetString(Resource.String.Sleep), HighScore = mPast.Sleep, LowScore = mRecent.Sleep, HighScoreDate = mPast.Assessment_Date.LocalDateTime, LowScoreDate = mRecent.Assessment_Date.LocalDateTime, ThirdScore = (oldAssessment != null) ? oldAssessment.Sleep : -1, ThirdScoreDate = (oldAssessment != null) ? oldAssessment.Assessment_Date.LocalDateTime : DateTime.MinValue };
-                    mDictionaryChartValues.Add(36, mModel);
+                    mDictionaryChartValues.Add(AppConstants.KeyDegreeSeparate, mModel);
                     mModel = new ChartModel { FillColor = Resource.Color.colorEnergy, SectionValue = this.Resources.GetString(Resource.String.Energy), HighScore = mPast.Energy, LowScore = mRecent.Energy, HighScoreDate = mPast.Assessment_Date.LocalDateTime, LowScoreDate = mRecent.Assessment_Date.LocalDateTime, ThirdScore = (oldAssessment != null) ? oldAssessment.Energy : -1, ThirdScoreDate = (oldAssessment != null) ? oldAssessment.Assessment_Date.LocalDateTime : DateTime.MinValue };
-                    mDictionaryChartValues.Add(72, mModel);
+                    mDictionaryChartValues.Add(AppConstants.KeyDegreeSeparate * 2, mModel);
                     mModel = new ChartModel { FillColor = Resource.Color.colorWell_being, SectionValue = this.Resources.GetString(Resource.String.Wellbeing), HighScore = mPast.Emotions, LowScore = mRecent.Emotions, HighScoreDate = mPast.Assessment_Date.LocalDateTime, LowScoreDate = mRecent.Assessment_Date.LocalDateTime, ThirdScore = (oldAssessment != null) ? oldAssessment.Emotions : -1, ThirdScoreDate = (oldAssessment != null) ? oldAssessment.Assessment_Date.LocalDateTime : DateTime.MinValue };
-                    mDictionaryChartValues.Add(108, mModel);
+                    mDictionaryChartValues.Add(AppConstants.KeyDegreeSeparate * 3, mModel);
                     mModel = new ChartModel { FillColor = Resource.Color.colorBodyImage, SectionValue = this.Resources.GetString(Resource.String.Bodyimage), HighScore = mPast.BodyImage, LowScore = mRecent.BodyImage, HighScoreDate = mPast.Assessment_Date.LocalDateTime, LowScoreDate = mRecent.Assessment_Date.LocalDateTime, ThirdScore = (oldAssessment != null) ? oldAssessment.BodyImage : -1, ThirdScoreDate = (oldAssessment != null) ? oldAssessment.Assessment_Date.LocalDateTime : DateTime.MinValue };
-                    mDictionaryChartValues.Add(144, mModel);
+                    mDictionaryChartValues.Add(AppConstants.KeyDegreeSeparate * 4, mModel);
                     mModel = new ChartModel { FillColor =Resource.Color.colorSexual_Function, SectionValue = this.Resources.GetString(Resource.String.Sexual_function), HighScore = mPast.Sexual_Func, LowScore = mRecent.Sexual_Func, HighScoreDate = mPast.Assessment_Date.LocalDateTime, LowScoreDate = mRecent.Assessment_Date.LocalDateTime, ThirdScore = (oldAssessment != null) ? oldAssessment.Sexual_Func : -1, ThirdScoreDate = (oldAssessment != null) ? oldAssessment.Assessment_Date.LocalDateTime : DateTime.MinValue };
-                    mDictionaryChartValues.Add(180, mModel);
+                    mDictionaryChartValues.Add(AppConstants.KeyDegreeSeparate * 5, mModel);
                     mModel = new ChartModel { FillColor = Resource.Color.colorJointPain, SectionValue = this.Resources.GetString(Resource.String.Joint_pain), HighScore = mPast.JointPain, LowScore = mRecent.JointPain, HighScoreDate = mPast.Assessment_Date.LocalDateTime, LowScoreDate = mRecent.Assessment_Date.LocalDateTime, ThirdScore = (oldAssessment != null) ? oldAssessment.JointPain : -1, ThirdScoreDate = (oldAssessment != null) ? oldAssessment.Assessment_Date.LocalDateTime : DateTime.MinValue };
-                    mDictionaryChartValues.Add(216, mModel);
+                    mDictionaryChartValues.Add(AppConstants.KeyDegreeSeparate * 6, mModel);
                     mModel = new ChartModel { FillColor =Resource.Color.colorAbdominal_pain, SectionValue = this.Resources.GetString(Resource.String.Abdominal_pain), HighScore = mPast.Abdominal_pain, LowScore = mRecent.Abdominal_pain, HighScoreDate = mPast.Assessment_Date.LocalDateTime, LowScoreDate = mRecent.Assessment_Date.LocalDateTime, ThirdScore = (oldAssessment != null) ? oldAssessment.Abdominal_pain : -1, ThirdScoreDate = (oldAssessment != null) ? oldAssessment.Assessment_Date.LocalDateTime : DateTime.MinValue };
-                    mDictionaryChartValues.Add(252, mModel);
+                    mDictionaryChartValues.Add(AppConstants.KeyDegreeSeparate * 7, mModel);
                     mModel = new ChartModel { FillColor =Resource.Color.colorRegulatory_Defeacation, SectionValue = this.Resources.GetString(Resource.String.Defaecation), HighScore = mPast.Regulating_Def, LowScore = mRecent.Regulating_Def, HighScoreDate = mPast.Assessment_Date.LocalDateTime, LowScoreDate = mRecent.Assessment_Date.LocalDateTime, ThirdScore = (oldAssessment != null) ? oldAssessment.Regulating_Def : -1, ThirdScoreDate = (oldAssessment != null) ? oldAssessment.Assessment_Date.LocalDateTime : DateTime.MinValue };
-                    mDictionaryChartValues.Add(288, mModel);
+                    mDictionaryChartValues.Add(AppConstants.KeyDegreeSeparate * 8, mModel);
                     mModel = new ChartModel { FillColor =Resource.Color.colorInter_interation, SectionValue = this.Resources.GetString(Resource.String.Social_Function), HighScore = mPast.Inter_Interation, LowScore = mRecent.Inter_Interation, HighScoreDate = mPast.Assessment_Date.LocalDateTime, LowScoreDate = mRecent.Assessment_Date.LocalDateTime, ThirdScore = (oldAssessment != null) ? oldAssessment.Inter_Interation : -1, ThirdScoreDate = (oldAssessment != null) ? oldAssessment.Assessment_Date.LocalDateTime : DateTime.MinValue };
-                    mDictionaryChartValues.Add(324, mModel);
+                    mDictionaryChartValues.Add(AppConstants.KeyDegreeSeparate * 9, mModel);
                     
                     mChart.SetChartValues(mDictionaryChartValues);
                     mChart.SetChartListener(this);

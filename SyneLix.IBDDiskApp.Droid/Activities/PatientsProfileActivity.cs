@@ -59,9 +59,9 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
             if (fragment != null)
                     {
 
-                        FragmentTransaction uoitransaction = SupportFragmentManager.BeginTransaction();
-                        uoitransaction.Replace(Resource.Id.content_frameLayout, fragment);
-                        uoitransaction.Commit();
+                        FragmentTransaction transaction = SupportFragmentManager.BeginTransaction();
+                        transaction.Replace(Resource.Id.content_frameLayout, fragment);
+                        transaction.Commit();
                     }
         }
 

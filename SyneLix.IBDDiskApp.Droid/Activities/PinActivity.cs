@@ -279,13 +279,13 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
             View view = LayoutInflater.Inflate(Resource.Layout.FingerprintDeleteDataAlertView, null);
             alertDialog.SetView(view);
             OverwriteCheckbox = view.FindViewById<CustomCheckBox>(Resource.Id.cb_confirmation_overwrite);
-            Button no = view.FindViewById<Button>(Resource.Id.lbl3);
-            Button yes = view.FindViewById<Button>(Resource.Id.lbl4);
-            no.Text = this.Resources.GetString(Resource.String.YES);
-            yes.Text = this.Resources.GetString(Resource.String.NO);
+            Button yesButton = view.FindViewById<Button>(Resource.Id.lbl3);
+            Button noButton = view.FindViewById<Button>(Resource.Id.lbl4);
+            yesButton.Text = this.Resources.GetString(Resource.String.YES);
+            noButton.Text = this.Resources.GetString(Resource.String.NO);
 
-            no.SetOnClickListener(this);
-            yes.SetOnClickListener(this);
+            yesButton.SetOnClickListener(this);
+            noButton.SetOnClickListener(this);
 
 
             alertDialog.Show();

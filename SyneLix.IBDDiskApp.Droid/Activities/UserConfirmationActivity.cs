@@ -63,12 +63,12 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
                     break;
             }
         }
-        private void ShowAlert(String message, Boolean user)
+        private void ShowAlert(String message, Boolean isDoctorChosen)
         {
             CustomAlertDialog dialog = CustomAlertDialog.NewInstance(false, null, message, Resources.GetString(Resource.String.No), Resources.GetString(Resource.String.Yes), false);
             dialog.SetListner(this);
             dialog.Show(SupportFragmentManager.BeginTransaction(), "dialog");
-            isDoctor = user;
+            isDoctor = isDoctorChosen;
         }
         public void OnDontSave()
         {
@@ -89,11 +89,11 @@ namespace SyneLix.IBDDiskApp.Droid.Activities
 
         private void MoveToRegisterPatientScreen()
         {
-            Intent withGenderScreen = new Intent(this, typeof(RegistrationActivity));
+            Intent registrationScreen = new Intent(this, typeof(RegistrationActivity));
             Bundle extras = new Bundle();
             extras.PutString("Pin", Pin);
-            withGenderScreen.PutExtras(extras);
-            StartActivity(withGenderScreen);
+            registrationScreen.PutExtras(extras);
+            StartActivity(registrationScreen);
         }
 
         private void MoveToHCPScreen()

@@ -25,7 +25,7 @@ namespace SyneLix.IBDDiskApp.Droid.Adapters
         Android.App.Dialog alertDialog;
         List<IAssessment> mListAssessments;
         private IPatient mPatient;
-        public IRecyclerCallBack iRecyclerItemSelection;
+        public IRecyclerCallBack recyclerCallBack;
         private Context Context { get; set; }
 		private SwipeMenuLayout PreSwipeLayout;
 
@@ -34,12 +34,12 @@ namespace SyneLix.IBDDiskApp.Droid.Adapters
 		int ThirdPosition = -1;
 
         public HistoryItemAdapter(Context context, List<IAssessment> Assessments,
-            IRecyclerCallBack iRecyclerItemSelection, IPatient mPatient = null)
+            IRecyclerCallBack recyclerCallBack, IPatient mPatient = null)
         {
             Context = context;
             mListAssessments = Assessments;
             this.mPatient = mPatient;
-            this.iRecyclerItemSelection = iRecyclerItemSelection;
+            this.recyclerCallBack = recyclerCallBack;
         }
 
         public override int ItemCount
@@ -183,11 +183,11 @@ namespace SyneLix.IBDDiskApp.Droid.Adapters
 					    || ((SecondPosition != -1 && ThirdPosition != -1))
 					    || ((FirstPosition != -1 && SecondPosition != -1 && ThirdPosition != -1)))
 					{
-						iRecyclerItemSelection.VisibleCompareButton(FirstPosition, SecondPosition, ThirdPosition, true);
+						recyclerCallBack.VisibleCompareButton(FirstPosition, SecondPosition, ThirdPosition, true);
 					}
 					else
 					{
-						iRecyclerItemSelection.VisibleCompareButton(FirstPosition, SecondPosition, ThirdPosition, false);
+						recyclerCallBack.VisibleCompareButton(FirstPosition, SecondPosition, ThirdPosition, false);
 					}
 
                     NotifyDataSetChanged();
@@ -199,7 +199,7 @@ namespace SyneLix.IBDDiskApp.Droid.Adapters
                 
                 case Resource.Id.rlScore: //Open Assessment
                     
-                    Intent badgeviewIntent = new Intent(Context, typeof(AssessmentResultActivity));
+                    Intent resultIntent = new Intent(Context, typeof(AssessmentResultActivity));
                     var bundle = new Bundle();
                     bundle.PutBoolean("AlertNeeded", false);
                     bundle.PutString("APIID", mListAssessments[Integer.ParseInt(view.Tag.ToString())].APIID);
@@ -209,15 +209,15 @@ namespace SyneLix.IBDDiskApp.Droid.Adapters
                         bundle.PutString("PatientDetails", JsonConvert.SerializeObject(mPatient));
                     }
 
-                    badgeviewIntent.PutExtras(bundle);
-                    Context.StartActivity(badgeviewIntent);
+                    resultIntent.PutExtras(bundle);
+                    Context.StartActivity(resultIntent);
                     break;
 
                 case Resource.Id.txtvRemove: //Assessment delete
 
                     ViewHolder = (HistoryItemViewHolder)view.Tag;
                     ViewHolder.swipableView.SmoothCloseMenu();
-                    iRecyclerItemSelection.DeleteItem(Integer.ParseInt(ViewHolder.rlScore.Tag.ToString()));
+                    recyclerCallBack.DeleteItem(Integer.ParseInt(ViewHolder.rlScore.Tag.ToString()));
                     
                     break;
             }

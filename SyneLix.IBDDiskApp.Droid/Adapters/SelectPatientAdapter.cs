@@ -91,10 +91,10 @@ namespace SyneLix.IBDDiskApp.Droid.Adapters
                     
 
                     ((Activity)Context).Finish();
-                    var intnt = new Intent(Context, typeof(AssessmentActivity));
-                    intnt.PutExtra("HomeVisible", true);
-                    intnt.PutExtra("PatientDetails", JsonConvert.SerializeObject(patient));
-                    Context.StartActivity(intnt);
+                    var assessmentIntent = new Intent(Context, typeof(AssessmentActivity));
+                    assessmentIntent.PutExtra("HomeVisible", true);
+                    assessmentIntent.PutExtra("PatientDetails", JsonConvert.SerializeObject(patient));
+                    Context.StartActivity(assessmentIntent);
                     
                    
 

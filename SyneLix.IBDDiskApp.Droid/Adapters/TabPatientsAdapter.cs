@@ -99,9 +99,9 @@ namespace SyneLix.IBDDiskApp.Droid.Adapters
             {
                 case Resource.Id.rlSelectPatientItem: //When click on Patient item
                     IPatient patient = PatientsList[Integer.ParseInt(view.Tag.ToString())];
-                    Intent badgeviewIntent = new Intent(Context, typeof(PatientsProfileActivity));
-                    badgeviewIntent.PutExtra("PatientDetails", JsonConvert.SerializeObject(patient));
-                    Context.StartActivity(badgeviewIntent);
+                    Intent profileIntent = new Intent(Context, typeof(PatientsProfileActivity));
+                    profileIntent.PutExtra("PatientDetails", JsonConvert.SerializeObject(patient));
+                    Context.StartActivity(profileIntent);
 
                     break;
 

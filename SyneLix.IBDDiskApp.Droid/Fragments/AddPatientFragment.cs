@@ -37,13 +37,12 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
 
         public static AddPatientFragment NewInstance()
         {
-            var frag = new AddPatientFragment();
-            return frag;
+            return new AddPatientFragment();
         }
 
-        public void SetListener(IOnCompleteListener context)
+        public void SetListener(IOnCompleteListener listener)
         {
-            mListener = context;
+            mListener = listener;
         }
 
 
@@ -76,9 +75,9 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
             {
                 Dismiss();
             };
-            buttonAdd.Click += Step1button_Add_Click;
+            buttonAdd.Click += ButtonAdd_Click;
 
-            clickView.Click += TxtDateRangeOnClick;
+            clickView.Click += DateOfBirthOnClick;
 
             return view;
         }
@@ -101,7 +100,7 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
             }
         }
 
-        void TxtDateRangeOnClick(object sender, EventArgs eventArgs)
+        void DateOfBirthOnClick(object sender, EventArgs eventArgs)
         {
                 if (isShown == false)
                 {
@@ -116,9 +115,9 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
                                                                       _selectedDate.Year, (_selectedDate.Month - 1), _selectedDate.Day);
 
                     // Diabling future dates. Current date is limit.
-                    var _dateTime = DateTime.Now;
-                    DateTime _minDateTime = new DateTime(1970, 1, 1);
-                    TimeSpan span = _dateTime - _minDateTime;
+                    var now = DateTime.Now;
+                    DateTime epoch = new DateTime(1970, 1, 1);
+                    TimeSpan span = now - epoch;
                     int totalDays = span.Days;
 
                     dateDialog.DatePicker.MaxDate = (long)TimeSpan.FromDays(totalDays).TotalMilliseconds;
@@ -155,7 +154,7 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
             isShown = false;
         }
 
-        private async void Step1button_Add_Click(object sender, EventArgs e)
+        private async void ButtonAdd_Click(object sender, EventArgs e)
         {
             ShowSpinner();
 
@@ -166,15 +165,13 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
 
             try
             {
-                bool skipNext = true;
-                bool valid = await vm.NextValidateContactInfo();
-                skipNext = valid;
+                bool isValid = await vm.NextValidateContactInfo();
 
                 //if valid call the Validate DOB
-                if (skipNext && !string.IsNullOrEmpty(patientDOB.Text))
-                    skipNext = vm.ValidateDateOfBirth();
+                if (isValid && !string.IsNullOrEmpty(patientDOB.Text))
+                    isValid = vm.ValidateDateOfBirth();
 
-                if (skipNext)
+                if (isValid)
                 {
                     var _success = await vm.AddPatientByHCP();
 

@@ -296,10 +296,10 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
 
                 dateDialog.DatePicker.MinDate = (long)TimeSpan.FromDays(days1).TotalMilliseconds;
                 dateDialog.DismissEvent += DateDialog_DismissEvent;
-                ISharedPreferences mpref = PreferenceManager.GetDefaultSharedPreferences(Activity);
-                string mLanguageLanguage = mpref.GetString("language", string.Empty);
-                string mLanguageCode = mLanguageLanguage + AppConstants.Hyphen + AppSettings.CountryCode;
-                if (mLanguageCode.Equals(AppConstants.KeyLanguageCodeFRMA))
+                ISharedPreferences preferences = PreferenceManager.GetDefaultSharedPreferences(Activity);
+                string language = preferences.GetString("language", string.Empty);
+                string languageCode = language + AppConstants.Hyphen + AppSettings.CountryCode;
+                if (languageCode.Equals(AppConstants.KeyLanguageCodeFRMA))
                 {
                     dateDialog.SetButton(((int)DialogButtonType.Positive), Resources.GetString(Resource.String.dialog_ok), dateDialog);
                     dateDialog.SetButton(((int)DialogButtonType.Negative), Resources.GetString(Resource.String.dialog_cancel), dateDialog);
@@ -326,10 +326,10 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
                 dateDialog.DatePicker.MaxDate = (long)TimeSpan.FromDays(days).TotalMilliseconds;
 
                 dateDialog.DismissEvent += DateDialog_DismissEvent;
-                ISharedPreferences mpref = PreferenceManager.GetDefaultSharedPreferences(Activity);
-                string mLanguageLanguage = mpref.GetString("language", string.Empty);
-                string mLanguageCode = mLanguageLanguage + AppConstants.Hyphen + AppSettings.CountryCode;
-                if (mLanguageCode.Equals(AppConstants.KeyLanguageCodeFRMA))
+                ISharedPreferences preferences = PreferenceManager.GetDefaultSharedPreferences(Activity);
+                string language = preferences.GetString("language", string.Empty);
+                string languageCode = language + AppConstants.Hyphen + AppSettings.CountryCode;
+                if (languageCode.Equals(AppConstants.KeyLanguageCodeFRMA))
                 {
                     dateDialog.SetButton(((int)DialogButtonType.Positive), Resources.GetString(Resource.String.dialog_ok), dateDialog);
                     dateDialog.SetButton(((int)DialogButtonType.Negative), Resources.GetString(Resource.String.dialog_cancel), dateDialog);
@@ -589,8 +589,8 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
                 TextView tvLowDate = dialog.FindViewById<TextView>(Resource.Id.tvLowDate);
                 tvSectionName.Text = mModel.SectionValue;
                 tvSectionName.SetTextColor(HelperMethods.GetColorFromResourceId(mModel.FillColor, Activity));
-                tvHighNumber.Text = mModel.HighScore.ToString() ?? "";
-                tvLowNumber.Text = mModel.LowScore.ToString() ?? "";
+                tvHighNumber.Text = mModel.HighScore.ToString();
+                tvLowNumber.Text = mModel.LowScore.ToString();
                 tvHighNumber.SetTextColor(HelperMethods.GetColorFromResourceId(Resource.Color.bellaza_chart_high, Activity));
                 tvLowNumber.SetTextColor(HelperMethods.GetColorFromResourceId(Resource.Color.bellaza_chart_low, Activity));
                 RelativeLayout rlHighDate = dialog.FindViewById<RelativeLayout>(Resource.Id.rlHighDate);
@@ -699,9 +699,9 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
 
         private void ShowDeleteConfirmationAlert()
         {
-            CustomAlertDialog mNoInternetAlert = CustomAlertDialog.NewInstance(false, null, Resources.GetString(Resource.String.assessment_delete_message), Resources.GetString(Resource.String.assessment_delete_title), Resources.GetString(Resource.String.assessment_delete_button),false);
-            mNoInternetAlert.SetListner(this);
-            mNoInternetAlert.Show(FragmentManager.BeginTransaction(), "dialog");
+            CustomAlertDialog deleteAlert = CustomAlertDialog.NewInstance(false, null, Resources.GetString(Resource.String.assessment_delete_message), Resources.GetString(Resource.String.assessment_delete_title), Resources.GetString(Resource.String.assessment_delete_button),false);
+            deleteAlert.SetListner(this);
+            deleteAlert.Show(FragmentManager.BeginTransaction(), "dialog");
         }
 
         public void OnDontSave()

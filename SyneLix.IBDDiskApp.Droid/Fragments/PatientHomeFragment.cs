@@ -76,8 +76,8 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
             }
             if (ViewModel.AssessmentResult != null)
             {
-                string tempFormat = AppSettings.CountryCode.Equals("GB") || AppSettings.CountryCode.Equals("AU") || AppSettings.CountryCode.Equals("NZ") ? "dd-MM-yyyy | hh:mm a" : "MM-dd-yyyy | hh:mm a";
-                ViewModel.AssessmentDate = HelperMethods.DisplayFormmatedDate(tempFormat, ViewModel.AssessmentResult.Assessment_Date.DateTime.ToLocalTime()).Replace("a.m.", "AM").Replace("p.m.", "PM").Replace("am", "AM").Replace("pm", "PM");
+                string dateFormat = AppSettings.CountryCode.Equals("GB") || AppSettings.CountryCode.Equals("AU") || AppSettings.CountryCode.Equals("NZ") ? "dd-MM-yyyy | hh:mm a" : "MM-dd-yyyy | hh:mm a";
+                ViewModel.AssessmentDate = HelperMethods.DisplayFormmatedDate(dateFormat, ViewModel.AssessmentResult.Assessment_Date.DateTime.ToLocalTime()).Replace("a.m.", "AM").Replace("p.m.", "PM").Replace("am", "AM").Replace("pm", "PM");
                 ViewModel.AssessmentScore = ViewModel.AssessmentResult.Assessment_Score;
             }
             expandable = false;
@@ -88,9 +88,9 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
 
         private void LoadNextAssessmentDate()
         {
-            var localTimeNextNotification = HelperMethods.GetNotificationTime(Activity);
-            DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            var nextAssessmentDate = dt.AddMilliseconds(localTimeNextNotification).ToLocalTime();
+            var nextNotificationMillis = HelperMethods.GetNotificationTime(Activity);
+            DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            var nextAssessmentDate = epoch.AddMilliseconds(nextNotificationMillis).ToLocalTime();
             if (nextAssessmentDate > DateTime.MinValue && nextAssessmentDate >= DateTime.Now)
             {
                 ViewModel.SaveNextAssessmentDate(nextAssessmentDate);
@@ -203,7 +203,7 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
 
         private async Task<bool> LoadProfile()
         {
-                var TestPic = await FileUtils.LoadBitMapFromFolder(this.Activity, "Profile", "Profile.jpg", 500, 500);
+                await FileUtils.LoadBitMapFromFolder(this.Activity, "Profile", "Profile.jpg", 500, 500);
                 
                 if (FileUtils.Bitmap != null)
                 {

@@ -103,9 +103,9 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
                 layoutFingerPrint.Visibility = ViewStates.Visible;
             }
 
-            var fingersprint = HelperMethods.GetFingerPrintStatus(Activity);
+            var fingerprintStatus = HelperMethods.GetFingerPrintStatus(Activity);
 
-            if (fingersprint == 1)
+            if (fingerprintStatus == 1)
             {
                 FingerprintSwitch.Checked = true;
             }
@@ -297,8 +297,8 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments
 
                 public void OnClick(View v)
                 {
-                    var positionTag = (int)v.Tag;
-                    switch (positionTag)
+                    var option = (int)v.Tag;
+                    switch (option)
                     {
                         case (int)Settings.TermsOfUse:
                             if (AppSettings.CountryCode.Equals("AU"))

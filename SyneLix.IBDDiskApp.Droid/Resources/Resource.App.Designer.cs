@@ -847,7 +847,7 @@ namespace SyneLix.IBDDiskApp.Droid
 			// aapt resource value: 0x7f090372
 			public const int view_verticline = 2131297138;
 			
-			// --- BaseMvxAppCompatActivity: bottom tab bar (tab N of the device console taps tab_N) ---
+			// --- BaseMvxAppCompatActivity: bottom tab bar ---
 			
 			// aapt resource value: 0x7f090500
 			public const int tab_0 = 2131297536;

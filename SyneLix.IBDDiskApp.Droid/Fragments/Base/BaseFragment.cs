@@ -27,8 +27,7 @@ namespace SyneLix.IBDDiskApp.Droid.Fragments.Base
 		{
 			base.OnCreateView(inflater, container, savedInstanceState);
 
-			var view = this.BindingInflate(FragmentId, null);
-			return view;
+			return this.BindingInflate(FragmentId, null);
 		}
         public virtual FragmentActions FragmentAction { get; set; }
     }
